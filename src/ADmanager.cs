@@ -35,9 +35,9 @@ public class ADmanager : MonoBehaviour
     public void PlayADVodio(int positon) {
         // The 200 here should match rewardTotal below, so the wall text and the coins granted
         // agree.
-        GMGSDK.SetGMGWallTipsFormatAndBaisicMoneyNum("Coin + {0}", 200);
+        GMGSDK.GMGSDK.SetGMGWallTipsFormatAndBaisicMoneyNum("Coin + {0}", 200);
         var rewardTotal = 200;
-        GMGSDK.ShowAdAndVideo(positon, (isSucceed, PushtypeOfAd, resulAd, Cd) =>
+        GMGSDK.GMGSDK.ShowAdAndVideo(positon, (isSucceed, PushtypeOfAd, resulAd, Cd) =>
         {
             if (isSucceed)          
             {
