@@ -29,8 +29,9 @@ public class HomeScene
     public static HomeScene Build()
     {
         var s = new HomeScene();
-        GameObject manager = Scene.Make("Musicmanager");
-        s.Music = Scene.Fill(manager.AddComponent<Musicmanager>(), 6);
+        // The music manager lives in the scene loaded first and is kept across loads
+        // (DontDestroyOnLoad): coming back to the home screen finds the one kept.
+        s.Music = Musicmanager.instance != null ? Musicmanager.instance : Scene.Fill(Scene.Make("Musicmanager").AddComponent<Musicmanager>(), 6);
         s.Ads = Scene.Make("ADmanager").AddComponent<ADmanager>();
 
         // The toast hands its text to the tip system, which shows a copy of its tip prefab.
@@ -60,6 +61,8 @@ public class HomeScene
         Scene.With<Gamblong>(m.LuckyP);
         Scene.With<RoleUpgrade>(m.RoleUpP);
         foreach (GameObject panel in new[] { m.ShopP, m.BoxP, m.BoxDownP, m.LuckyP, m.RoleUpP, m.CHUIZI }) panel.SetActive(false);
+        // The box clock and the free boxes' open buttons show only when the clocks say so.
+        foreach (GameObject part in new[] { m.Upclock, m.BtnLeftOpen, m.BtnRightOpen }) part.SetActive(false);
         s.Ads.mainpP = canvas;
         s.Ads.ShoppP = m.ShopP;
         s.Ads.BoxppP = m.BoxDownP;
@@ -74,6 +77,10 @@ public class HomeScene
         s.BoxDown = Scene.Fill(m.BoxDownP.GetComponent<BoxDownPanel>(), 6);
         Scene.With<DOTweenAnimation>(s.BoxDown.BoxP, s.BoxDown.Reward);
         foreach (var box in s.BoxDown.ThreeBox) box.gameObject.SetActive(false);
+        // Skeleton data: how long the box and hammer animations play.
+        foreach (var box in s.BoxDown.ThreeBox)
+            foreach (string anim in new[] { "XiaLuo", "TiaoDong1", "TiaoDong2", "TiaoDong3" }) box.animationLengths[anim] = 0.5f;
+        m.Chuizi.animationLengths["JianZao"] = 1f;
 
         s.Settings = Scene.Fill(m.SetP.GetComponent<settingPanel>(), 2);
         Scene.With<Image>(s.Settings.MusicBtn, s.Settings.Soundbtn);
@@ -86,16 +93,21 @@ public class HomeScene
         s.Lucky = Scene.Fill(m.LuckyP.GetComponent<Gamblong>());
         Scene.With<DOTweenAnimation>(s.Lucky.Zhuanpan, s.Lucky.MoveObject, s.Lucky.GambleReward);
         Scene.With<Image>(s.Lucky.RewardBg);
+        s.Lucky.RewardBg.SetActive(false);
 
         s.Roles = Scene.Fill(m.RoleUpP.GetComponent<RoleUpgrade>(), 15);
         Scene.With<DOTweenAnimation>(s.Roles.DownOb, s.Roles.UpOb);
         Scene.With<DOTweenAnimation>(s.Roles.Role);
         Scene.With<Button>(s.Roles.Role);
+        // Each cost label sits in its own group with its upgrade button, hidden at the cap.
+        foreach (Text cost in s.Roles.CostNum) cost.transform.SetParent(Scene.Make("CostGroup", m.RoleUpP).transform);
         s.Roles.mainTexture = new Texture2D(1024, 1024);
 
         GameObject buildings = Scene.Make("Data");
-        s.Data = Scene.Fill(buildings.AddComponent<Data>(), 125);
-        Scene.With<DOTweenAnimation>(s.Data.Up, s.Data.Down, s.Data.Center);
+        s.Data = buildings.AddComponent<Data>();
+        // The building UI that paging hides and shows is the menu's own three parts.
+        s.Data.Up = m.Uppart; s.Data.Down = m.DownPart; s.Data.Center = m.CenterPart;
+        Scene.Fill(s.Data, 125);
         foreach (GameObject part in s.Data.BuildPart) part.SetActive(false);
         foreach (GameObject stage in s.Data.BuildingUP) stage.SetActive(false);
         s.Data.buildData = new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "buildData.json")));

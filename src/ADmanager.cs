@@ -53,7 +53,7 @@ public class ADmanager : MonoBehaviour
                     rewardTotal = (int)(rewardTotal * rewardScale);
                     Debug.Log("rewardTotal:" + rewardTotal);           
                     PlayerPrefs.SetInt("CoinAccount", PlayerPrefs.GetInt("CoinAccount") + rewardTotal);
-                    tipmessage.instance.Setall("Congratulations to you get" + rewardTotal.ToString() + " Coins");
+                    tipmessage.instance.Setall("Congratulations to you get " + rewardTotal.ToString() + " Coins");
 
                 }
                 else

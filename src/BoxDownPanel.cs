@@ -116,6 +116,7 @@ public class BoxDownPanel : MonoBehaviour {
 	}
 	public void InitInfoma(int index)
 	{
+		base.gameObject.SetActive(true);
 		this.BoxP.GetComponent<DOTweenAnimation>().DORestart();
 		this.IsPlayAnimation = true;
 		base.StartCoroutine(this.WaitPlay(index));

@@ -180,6 +180,7 @@ public class DiRenLifes : MonoBehaviour
 		{
 			Vector3 vector = new Vector3(myTransform.position.x, myTransform.position.y - 0.5f, myTransform.position.z);
 			Instantiate(dead, vector, myTransform.rotation);
+			lives = liveMax;
 			DeSpawn();
 		}
 	

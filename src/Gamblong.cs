@@ -77,10 +77,8 @@ public class Gamblong : MonoBehaviour
             PlayerPrefs.SetInt("FreeTimes", 2);
             FreeTimes.text = "2";
         }
-        else 
         {
-            // Button visibility is only set on this branch; the two reset branches leave whichever
-            // buttons were last active.
+            // Button visibility follows the free spins left, also after a reset above.
             if (PlayerPrefs.GetInt("FreeTimes") > 0)
             {
                 FreeTimes.text = PlayerPrefs.GetInt("FreeTimes").ToString();

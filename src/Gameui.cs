@@ -90,10 +90,10 @@ public class Gameui : MonoBehaviour
         IsRelivd = true;
         GameManager.isGameOver = false;
         
-        Instantiate(player01, PlayerPos.position, PlayerPos.rotation);
+        GameObject ship = Instantiate(player01, PlayerPos.position, PlayerPos.rotation) as GameObject;
 
 
-        GameObject.Find("Player").GetComponent<PlayerSpeedUp>().state = 1;
+        ship.GetComponentInChildren<PlayerSpeedUp>().state = 1;
 
 	}
 
@@ -110,8 +110,8 @@ public class Gameui : MonoBehaviour
 
         pasueButton.instace.ResumeClick();
         GameManager.isGameOver = false;
-        Instantiate(player01, PlayerPos.position, PlayerPos.rotation);
-        GameObject.Find("Player").GetComponent<PlayerSpeedUp>().state = 1;
+        GameObject ship = Instantiate(player01, PlayerPos.position, PlayerPos.rotation) as GameObject;
+        ship.GetComponentInChildren<PlayerSpeedUp>().state = 1;
         
 
     }

@@ -95,8 +95,7 @@ public class GmaeBoxAnimation : MonoBehaviour {
     public void Leftmove()
     {
         LeftOj.GetComponent<DOTweenAnimation>().DORestart();
-        // Each call adds another listener to the same onComplete event, so later calls run the
-        // handler once per earlier call as well.
+        LeftOj.GetComponent<DOTweenAnimation>().onComplete.RemoveAllListeners();
         LeftOj.GetComponent<DOTweenAnimation>().onComplete.AddListener(() =>
         {
             GuangOj.GetComponent<DOTweenAnimation>().DOPlayBackwards();

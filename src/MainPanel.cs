@@ -837,11 +837,12 @@ public class MainPanel : MonoBehaviour {
             Data.instance.BuildingUP[BuildNum * 5 + Data.instance.Levels[BuildNum] - 2].SetActive(false);
         }
         // Same b*5 + level - 1 slot layout as BuildPart; the level below (offset - 2) is hidden
-        // first so only the current stage shows. It starts at scale zero and is made active, ready
-        // to be scaled up.
+        // first so only the current stage shows. It starts at scale zero, is made active and
+        // grows to full size.
         Transform tempT = Data.instance.BuildingUP[BuildNum *5 + Data.instance.Levels[BuildNum] - 1].transform;
         tempT.localScale = Vector3.zero;
         tempT.gameObject.SetActive(true);
+        tempT.DOScale(Vector3.one, 0.5f);
     }
 	private void ChuiziAnim(int BuildNum)
 	{

@@ -38,6 +38,7 @@ public class PlayerLives : MonoBehaviour {
 			Gameui.instance.IsRelivd = false;
 			Gameui.instance.IsBrust = false;
 			Gameui.instance.CanPause = false;
+			GameManager.isGameOver = true;
 			GameObject.Destroy(gameObject);
 			RoleIsDead = true;
 			Gameui.instance.Test_Null.GetComponent<DG.Tweening.DOTweenAnimation>().DORestart(false);

@@ -81,7 +81,9 @@ public class Result : MonoBehaviour
 	
 	// Update is called once per frame
 	void Update () {
-       
+		State();
+		IsGameOver();
+		if (isCountStart) Counts();
 	}
 	void State(){
 		switch (state)

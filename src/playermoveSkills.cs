@@ -23,8 +23,8 @@ public class playermove : MonoBehaviour
     /// </summary>
     public void UpFinger()
     {
-        // The craft is looked up each time, as Gameui does, because a revive makes a new one.
-        GameObject player = GameObject.Find("Player");
+        // The craft is looked up each time, by its tag, because a revive makes a new one.
+        GameObject player = GameObject.FindGameObjectWithTag("Player");
         if (!player) { return; }
         PlayerPrefs.SetInt("PropShield", PlayerPrefs.GetInt("PropShield") - 1);
         // The ring is the one PlayerStart places on the craft; an enemy touching it dies and

@@ -15,11 +15,13 @@ namespace UnityEngine
         static readonly List<Func<float, bool>> tweens = new List<Func<float, bool>>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static int frame;
+        static List<GameObject> unloading;
 
         /// <summary>Runs one frame of the given length: Start, Update, FixedUpdate, coroutines,
         /// tweens, then the destroys asked for.</summary>
         public static void Frame(float seconds = 0.02f)
         {
+            Unload();
             frame++;
             Time.unscaledDeltaTime = seconds;
             Time.deltaTime = seconds * Time.timeScale;
@@ -38,6 +40,7 @@ namespace UnityEngine
             foreach (Func<float, bool> step in tweens.ToArray())
                 if (!step(Time.deltaTime)) tweens.Remove(step);
             DestroyQueued();
+            Unload();
             Input.EndFrame();
         }
 
@@ -50,12 +53,14 @@ namespace UnityEngine
         /// <summary>Calls step(deltaTime) once a frame after the coroutines until it returns false.</summary>
         public static void AddTween(Func<float, bool> step) => tweens.Add(step);
 
-        /// <summary>Keeps the object out of the scene: it gets no messages and Find does not see it.</summary>
+        /// <summary>Keeps the object out of the scene, saved active: it gets no messages and Find
+        /// does not see it, while its copies wake in the scene.</summary>
         public static GameObject Prefab(GameObject prefab)
         {
             bool was = prefab.activeInHierarchy;
             prefab.isPrefab = true;
             if (was) Activate(prefab, false);
+            prefab.activeSelfValue = true;
             return prefab;
         }
 
@@ -63,7 +68,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject o in objects) { o.destroyed = true; o.components.ForEach(c => c.destroyed = true); }
-            objects.Clear(); destroyQueue.Clear(); coroutines.Clear(); tweens.Clear();
+            objects.Clear(); destroyQueue.Clear(); unloading = null; coroutines.Clear(); tweens.Clear();
             Time.timeScale = 1; Time.time = 0;
             Input.Clear();
             Application.Clear();
@@ -158,11 +163,19 @@ namespace UnityEngine
             coroutines.RemoveAll(r => r.owner == (object)c);
         }
 
-        /// <summary>Unity's LoadLevel: destroys every scene object not kept by DontDestroyOnLoad.</summary>
+        /// <summary>Unity's LoadLevel: every scene object of the time not kept by DontDestroyOnLoad
+        /// is destroyed when the frame ends (a load asked between frames: as the next one starts),
+        /// so the caller's remaining lines still run; objects made after it belong to the new scene.</summary>
         internal static void LoadLevel()
         {
-            foreach (GameObject o in objects.ToArray())
-                if (o.transform.parentValue == null && !o.kept && !o.isPrefab && !o.destroyed) DestroyObject(o);
+            unloading = objects.FindAll(o => o.transform.parentValue == null && !o.isPrefab && !o.destroyed);
+        }
+
+        static void Unload()
+        {
+            List<GameObject> old = unloading;
+            unloading = null;
+            if (old != null) foreach (GameObject o in old) if (!o.kept && !o.destroyed) DestroyObject(o);
         }
 
         // Instantiate: copies the object with its children and components; references to objects
@@ -215,7 +228,7 @@ namespace UnityEngine
                 {
                     object value = f.GetValue(c);
                     if (value is Object o && map.TryGetValue(o, out Object inside)) f.SetValue(c, inside);
-                    else if (value is Array array && !(value is string))
+                    else if (value is Array array && array.Rank == 1)
                     {
                         var fresh = (Array)array.Clone();
                         for (int i = 0; i < fresh.Length; i++)

@@ -1,0 +1,193 @@
+using DG.Tweening;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The flight level's screens: pause, skills, boosts, death, revive, game over and the result tally.</summary>
+public class ScreenTests
+{
+    // A missile reaches the ship.
+    static void Hit(LevelScene level) => LevelScene.Touch(level.Ship, (GameObject)Object.Instantiate(level.BossBullet));
+
+    [Fact]
+    public void PauseStopsTimeAndThePanelResumesRestartsLeavesAndMutes()
+    {
+        Host.Reset();
+        PlayerPrefs.DeleteAll();
+        LevelScene level = LevelScene.Build();
+        Host.Run(0.6f);
+        level.Ui.PauseClick();
+        Assert.True(level.PausePanel.gameObject.activeSelf);
+        Host.Frame();
+        Assert.Equal(1f, Time.timeScale);
+        Host.Run(0.5f);
+        Assert.Equal(0f, Time.timeScale);
+        // The dimmer full, time stands: the distance no longer grows.
+        float distance = GameManager.mi;
+        Host.Run(1f);
+        Assert.Equal(distance, GameManager.mi);
+
+        PausePanel panel = level.PausePanel;
+        panel.MusicCLick();
+        panel.SoundClick();
+        Assert.Equal((true, true, false, true, false, true), (level.Music.IsMusicMute, level.Music.IsSoundMute,
+            panel.musicOn.activeSelf, panel.musicOff.activeSelf, panel.soundOn.activeSelf, panel.soundoff.activeSelf));
+        panel.MusicCLick();
+        Assert.Equal((false, true, false), (level.Music.IsMusicMute, panel.musicOn.activeSelf, panel.musicOff.activeSelf));
+
+        panel.BackClick();
+        Host.Frame();
+        Assert.Equal((1f, false), (Time.timeScale, panel.gameObject.activeSelf));
+        Host.Run(0.5f);
+        Assert.True(GameManager.mi > distance);
+
+        // Restart fades out and loads the level again; from the level built anew, the menu button leaves it.
+        level.Ui.PauseClick();
+        Host.Run(0.5f);
+        level.PausePanel.RestartClick();
+        Host.Run(0.5f);
+        Assert.Equal("Level", Application.loadedLevelName);
+
+        Host.Reset();
+        level = LevelScene.Build();
+        Host.Run(0.6f);
+        level.Ui.PauseClick();
+        level.PausePanel.menuClick();
+        Host.Frame();
+        Assert.Equal("Start", Application.loadedLevelName);
+        Assert.True(level.Ui == null);
+    }
+
+    [Fact]
+    public void ShieldAndMedalSpendTheStockOrOfferAnAdThatGivesOne()
+    {
+        Host.Reset();
+        PlayerPrefs.DeleteAll();
+        PlayerPrefs.SetInt("PropShield", 1);
+        PlayerPrefs.SetInt("PropKill", 1);
+        LevelScene level = LevelScene.Build();
+        Host.Run(0.6f);
+        Gameui ui = level.Ui;
+        Assert.Equal(("1", "1"), (ui.shieldtxt.text, ui.KillTxt.text));
+
+        ui.ShieldCLIck(-6);
+        Assert.True(level.Ship.GetComponent<PlayerStart>().ShieldOBj.activeSelf);
+        Assert.Equal((0, "0"), (PlayerPrefs.GetInt("PropShield"), ui.shieldtxt.text));
+
+        DiRenLifes enemy = PoolManager.Pools["My"].Spawn(level.Enemies[0], Vector3.zero, Quaternion.identity).GetComponent<DiRenLifes>();
+        ui.BoomClick(-7);
+        Assert.True(level.SkillEffect.gameObject.activeSelf);
+        Host.Frame();
+        Assert.False(enemy.gameObject.activeSelf);
+        Assert.Equal((0, "0"), (PlayerPrefs.GetInt("PropKill"), ui.KillTxt.text));
+
+        // None left: play pauses and the offer opens; its ad gives one shield and play goes on.
+        ui.ShieldCLIck(-6);
+        Assert.True(ui.TipPP.activeSelf);
+        Host.Run(0.5f);
+        Assert.Equal(0f, Time.timeScale);
+        ui.TipConfirmCLick();
+        Assert.Equal((1, "1", false), (PlayerPrefs.GetInt("PropShield"), ui.shieldtxt.text, ui.TipPP.activeSelf));
+        Host.Frame();
+        Assert.Equal(1f, Time.timeScale);
+
+        // Closing the offer goes on without one.
+        ui.BoomClick(-7);
+        Host.Run(0.5f);
+        ui.TipCloseClick();
+        Host.Frame();
+        Assert.Equal((1f, 0, false), (Time.timeScale, PlayerPrefs.GetInt("PropKill"), ui.TipPP.activeSelf));
+    }
+
+    [Fact]
+    public void OwnedBoostsShowForTwoSecondsAndATapDashesShortOrLong()
+    {
+        Host.Reset();
+        PlayerPrefs.DeleteAll();
+        PlayerPrefs.SetInt("Prop1500", 1);
+        PlayerPrefs.SetInt("Prop3000", 2);
+        LevelScene level = LevelScene.Build();
+        GmaeBoxAnimation boosts = level.Boxes;
+        Assert.True(boosts.Btn500.gameObject.activeSelf && boosts.Btn1000.gameObject.activeSelf);
+        Host.Run(0.6f);
+        PlayerSpeedUp speed = level.Ship.GetComponent<PlayerSpeedUp>();
+
+        boosts.shortBtnPress();
+        Assert.Equal((0, 1, true), (PlayerPrefs.GetInt("Prop1500"), speed.state, level.Notices.isSprint));
+        Host.Run(1.5f);
+        Assert.False(boosts.Btn500.gameObject.activeSelf || boosts.Btn1000.gameObject.activeSelf);
+        Host.Run(3f);
+        Assert.Equal((1, 5f), (speed.state, GameManager.speedUp));
+        Host.Run(1.5f);
+        Assert.Equal(0, speed.state);
+
+        boosts.LongBtnPress();
+        Assert.Equal(1, PlayerPrefs.GetInt("Prop3000"));
+        Host.Run(9.5f);
+        Assert.Equal(1, speed.state);
+        Host.Run(1.5f);
+        Assert.Equal(0, speed.state);
+    }
+
+    [Fact]
+    public void DeathEndsTheRunAndAMedalOrAnAdBringsANewShipInWithADash()
+    {
+        Host.Reset();
+        PlayerPrefs.DeleteAll();
+        PlayerPrefs.SetInt("PropResurrect", 1);
+        LevelScene level = LevelScene.Build();
+        Host.Run(1f);
+        Hit(level);
+        Host.Frame();
+        Assert.True(GameManager.isGameOver);
+        Assert.Null(level.Ship);
+        Assert.NotNull(GameObject.Find("RoleDie"));
+        Assert.Same(level.Music.soundMu[6], level.Music.BtnSound.clip);
+
+        // The death animation done, the medal is offered and time stops.
+        Host.Run(1.5f);
+        Assert.True(level.Ui.Revivemedal.GetComponent<DOTweenAnimation>().isPlaying);
+        Assert.Equal((0f, false), (Time.timeScale, level.GameOver.gameObject.activeSelf));
+        level.Ui.ReliveClick();
+        Assert.Equal((0, false, 1), (PlayerPrefs.GetInt("PropResurrect"), GameManager.isGameOver, level.Ship.GetComponent<PlayerSpeedUp>().state));
+        Host.Frame();
+        Assert.Equal(1f, Time.timeScale);
+
+        // With no medal left the next death opens the game-over panel: distance, coins, best, new record.
+        Host.Run(1f);
+        Hit(level);
+        Host.Run(1.5f);
+        gameoverui over = level.GameOver;
+        string distance = ((int)GameManager.mi).ToString();
+        Assert.True(over.gameObject.activeSelf);
+        Assert.Equal((distance, "0", distance, true), (over.Score.text, over.AddCoin.text, over.BestScore.text, over.newrecord.activeSelf));
+        Assert.Equal(distance, PlayerPrefs.GetInt("bestDistance").ToString());
+
+        over.FreeRelive();
+        Assert.Equal((-5, false, false), (GMGSDK.GMGSDK.LastAdPosition, over.gameObject.activeSelf, GameManager.isGameOver));
+        Assert.Equal(1, level.Ship.GetComponent<PlayerSpeedUp>().state);
+    }
+
+    [Fact]
+    public void ResultCountsUpTheRunSavesTheBestAndPaysTheCoins()
+    {
+        Host.Reset();
+        PlayerPrefs.DeleteAll();
+        PlayerPrefs.SetInt("screw", 50);
+        PlayerPrefs.SetInt("bestDistance", 100);
+        // A medal is owned, so the newer game-over panel (which saves a best too) stays shut.
+        PlayerPrefs.SetInt("PropResurrect", 1);
+        LevelScene level = LevelScene.Build();
+        Host.Run(30f, 0.05f);
+        GameManager.AddScore(2050);
+        GameManager.AddScrew(7);
+        Hit(level);
+        Host.Run(5f);
+        Result result = level.Result;
+        int distance = (int)GameManager.mi;
+        Assert.Equal(((7 + 13).ToString(), "2050", distance.ToString(), "+13"), (result.screw.GetComponent<UILabel>().text,
+            result.score.GetComponent<UILabel>().text, result.mi.GetComponent<UILabel>().text, result.addMoney.GetComponent<UILabel>().text));
+        Assert.Equal((distance, 2f), (PlayerPrefs.GetInt("bestDistance"), result.bestDistance.transform.localScale.x));
+        Assert.Equal(50 + 7 + 13, PlayerPrefs.GetInt("screw"));
+        Assert.NotEqual(0, GameObject.Find("ResultButtons").GetComponent<ResultButtons>().state);
+    }
+}
