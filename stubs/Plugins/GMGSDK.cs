@@ -48,13 +48,8 @@ namespace GMGSDK
 
 	public static class GMGSDK
 	{
-		// What SetGMGWallTipsFormatAndBaisicMoneyNum last received (for tests).
-		public static string WallTipsFormat;
-		public static int WallBasicMoneyNum;
-
-		/// <summary>Position passed to the last ShowAdAndVideo, and how many calls so far.</summary>
+		/// <summary>Position passed to the last ShowAdAndVideo (for tests).</summary>
 		public static int LastAdPosition;
-		public static int AdCalls;
 
 		struct Answer { public bool isSucceed; public PushType pushType; public AdPlayResultCode code; public int cd; }
 		static Answer? next;
@@ -69,16 +64,12 @@ namespace GMGSDK
 		public static void Reset()
 		{
 			next = null;
-			WallTipsFormat = null;
-			WallBasicMoneyNum = 0;
 			LastAdPosition = 0;
-			AdCalls = 0;
 		}
 
+		/// <summary>Sets the text of the SDK's own reward wall, which is not shown here.</summary>
 		public static void SetGMGWallTipsFormatAndBaisicMoneyNum(string format, int basicMoneyNum)
 		{
-			WallTipsFormat = format;
-			WallBasicMoneyNum = basicMoneyNum;
 		}
 
 		/// <summary>Plays a video for the position and answers at once: (isSucceed, push type,
@@ -86,7 +77,6 @@ namespace GMGSDK
 		public static void ShowAdAndVideo(int position, Action<bool, PushType, AdPlayResultCode, int> callback)
 		{
 			LastAdPosition = position;
-			AdCalls++;
 			Answer a = next ?? new Answer { isSucceed = true, pushType = PushType.AD, code = AdPlayResultCode.Success, cd = 0 };
 			next = null;
 			if (callback != null) callback(a.isSucceed, a.pushType, a.code, a.cd);

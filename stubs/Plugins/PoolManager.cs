@@ -31,16 +31,6 @@ public class SpawnPoolsDict
 		return pool;
 	}
 
-	public bool ContainsKey(string poolName)
-	{
-		return pools.ContainsKey(poolName);
-	}
-
-	/// <summary>Host side: forgets every pool (the copies stay wherever they are).</summary>
-	public void DestroyAll()
-	{
-		pools.Clear();
-	}
 }
 
 public class SpawnPool
@@ -81,13 +71,5 @@ public class SpawnPool
 	public void Despawn(Transform instance)
 	{
 		instance.gameObject.SetActive(false);
-	}
-
-	/// <summary>For the host and tests: is this a copy made by this pool.</summary>
-	public bool IsSpawned(Transform instance)
-	{
-		foreach (KeyValuePair<Transform, Transform> c in copies)
-			if (c.Value == instance) return c.Value.gameObject.activeSelf;
-		return false;
 	}
 }

@@ -31,11 +31,6 @@ namespace Spine
 		{
 			if (Complete != null) Complete(this);
 		}
-
-		public override string ToString()
-		{
-			return AnimationName;
-		}
 	}
 
 	public class AnimationState
@@ -71,12 +66,6 @@ namespace Spine
 			tracks.Clear();
 		}
 
-		/// <summary>The entry playing (or waiting first) on the track, or null.</summary>
-		public TrackEntry GetCurrent(int trackIndex)
-		{
-			List<TrackEntry> queue;
-			return tracks.TryGetValue(trackIndex, out queue) && queue.Count > 0 ? queue[0] : null;
-		}
 
 		// Runs once a frame while anything is queued; paused while the skeleton is inactive or disabled.
 		bool Step(float dt)

@@ -23,9 +23,7 @@ namespace UnityEngine
         {
             Unload();
             frame++;
-            Time.unscaledDeltaTime = seconds;
             Time.deltaTime = seconds * Time.timeScale;
-            Time.time += Time.deltaTime;
             var live = new List<Behaviour>();
             foreach (GameObject o in objects.ToArray())
                 if (o.activeInHierarchy)
@@ -69,7 +67,7 @@ namespace UnityEngine
         {
             foreach (GameObject o in objects) { o.destroyed = true; o.components.ForEach(c => c.destroyed = true); }
             objects.Clear(); destroyQueue.Clear(); unloading = null; coroutines.Clear(); tweens.Clear();
-            Time.timeScale = 1; Time.time = 0;
+            Time.timeScale = 1;
             Input.Clear();
             Application.Clear();
         }
@@ -119,6 +117,8 @@ namespace UnityEngine
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
+            // As in Unity: an inactive object cannot start a coroutine.
+            if (!owner.gameObject.activeInHierarchy) return null;
             var c = new Coroutine { owner = owner, frame = frame };
             c.stack.Push(routine);
             coroutines.Add(c);

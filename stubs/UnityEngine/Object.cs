@@ -130,13 +130,11 @@ namespace UnityEngine
                 if (awake && gameObject.activeInHierarchy) Host.Send(this, value ? "OnEnable" : "OnDisable");
             }
         }
-        public bool isActiveAndEnabled => enabledValue && gameObject.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
     {
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
-        public void StopAllCoroutines() => Host.coroutines.RemoveAll(c => c.owner == (object)this);
         public static void print(object message) => Debug.Log(message);
     }
 
@@ -160,8 +158,6 @@ namespace UnityEngine
         }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
-        public Vector3 up => rotation * Vector3.up;
-        public Vector3 right => rotation * Vector3.right;
         public Vector3 forward => rotation * Vector3.forward;
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
@@ -184,14 +180,7 @@ namespace UnityEngine
 
         public void Translate(Vector3 translation) => position += rotation * translation;
         public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
-        public void Rotate(float x, float y, float z) => localRotation = localRotation * Quaternion.Euler(new Vector3(x, y, z));
         public void LookAt(Vector3 worldPosition, Vector3 worldUp) =>
             rotation = Quaternion.LookRotation(worldPosition - position, worldUp);
-        public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
-        public Transform Find(string name)
-        {
-            foreach (Transform child in children) if (child.name == name) return child;
-            return null;
-        }
     }
 }

@@ -18,7 +18,7 @@ public class PanelTests
     }
 
     /// <summary>The text of the newest toast the tip system shows.</summary>
-    static string Toast(UIAlertTips tips) =>
+    internal static string Toast(UIAlertTips tips) =>
         tips.transform.Cast<Transform>().Select(t => t.GetComponent<Text>().text).LastOrDefault();
 
     [Fact]
@@ -162,42 +162,6 @@ public class PanelTests
         Assert.Equal(200, PlayerPrefs.GetInt("CoinAccount"));
         Assert.Equal("200", home.Main.CoinCount.text);
         Assert.Equal("Congratulations to you get 200 Coins", Toast(home.Alerts));
-    }
-
-    [Fact]
-    public void FlightAdRewardsGiveAShieldAMedalAndAFreeRevive()
-    {
-        Host.Reset();
-        PlayerPrefs.DeleteAll();
-        LevelScene level = LevelScene.Build();
-        Host.Frame();
-        Gameui ui = level.Ui;
-        UIAlertTips tips = level.Tip.alertTips;
-
-        // With none left, a skill button pauses and offers a video that gives one.
-        ui.ShieldCLIck(-6);
-        Assert.True(ui.TipPP.activeSelf);
-        Assert.Equal(1, level.BlackGround.state);
-        ui.TipConfirmCLick();
-        Assert.Equal(1, PlayerPrefs.GetInt("PropShield"));
-        Assert.Equal("1", ui.shieldtxt.text);
-        Assert.Equal("Congratulations on getting 1 energy shields", Toast(tips));
-        Assert.False(ui.TipPP.activeSelf);
-        Assert.Equal(0, level.BlackGround.state);
-        ui.BoomClick(-7);
-        ui.TipConfirmCLick();
-        Assert.Equal("1", ui.KillTxt.text);
-        Assert.Equal("Congratulations on getting 1 Death medal", Toast(tips));
-
-        // Game over: the video revives the player for free.
-        Object.Destroy(level.Ship);
-        GameManager.isGameOver = true;
-        Host.Frame();
-        level.GameOver.gameObject.SetActive(true);
-        level.GameOver.FreeRelive();
-        Assert.False(level.GameOver.gameObject.activeSelf);
-        Assert.False(GameManager.isGameOver);
-        Assert.Equal(1, level.Ship.GetComponent<PlayerSpeedUp>().state);
     }
 
     [Fact]

@@ -80,22 +80,24 @@ public class ScreenTests
         Assert.False(enemy.gameObject.activeSelf);
         Assert.Equal((0, "0"), (PlayerPrefs.GetInt("PropKill"), ui.KillTxt.text));
 
-        // None left: play pauses and the offer opens; its ad gives one shield and play goes on.
-        ui.ShieldCLIck(-6);
+        // None left: play pauses and the offer opens; its ad gives one medal, told by the level's
+        // toast, and play goes on.
+        ui.BoomClick(-7);
         Assert.True(ui.TipPP.activeSelf);
         Host.Run(0.5f);
         Assert.Equal(0f, Time.timeScale);
         ui.TipConfirmCLick();
-        Assert.Equal((1, "1", false), (PlayerPrefs.GetInt("PropShield"), ui.shieldtxt.text, ui.TipPP.activeSelf));
+        Assert.Equal((1, "1", false), (PlayerPrefs.GetInt("PropKill"), ui.KillTxt.text, ui.TipPP.activeSelf));
+        Assert.Equal("Congratulations on getting 1 Death medal", PanelTests.Toast(level.Tip.alertTips));
         Host.Frame();
         Assert.Equal(1f, Time.timeScale);
 
         // Closing the offer goes on without one.
-        ui.BoomClick(-7);
+        ui.ShieldCLIck(-6);
         Host.Run(0.5f);
         ui.TipCloseClick();
         Host.Frame();
-        Assert.Equal((1f, 0, false), (Time.timeScale, PlayerPrefs.GetInt("PropKill"), ui.TipPP.activeSelf));
+        Assert.Equal((1f, 0, false), (Time.timeScale, PlayerPrefs.GetInt("PropShield"), ui.TipPP.activeSelf));
     }
 
     [Fact]
