@@ -5,18 +5,6 @@ using Xunit;
 /// <summary>The flight level's jobs, played on the level as its scene holds it.</summary>
 public class FlightTests
 {
-    // A new flight on a clean slate, with the saved values the test sets; the seed makes the
-    // level's random draws repeatable.
-    static LevelScene Fly(int seed, System.Action saved = null, int role = 1)
-    {
-        Host.Reset();
-        PlayerPrefs.DeleteAll();
-        saved?.Invoke();
-        LevelScene level = LevelScene.Build(role);
-        Random.InitState(seed);
-        return level;
-    }
-
     static GameObject[] Tagged(string tag) => GameObject.FindGameObjectsWithTag(tag);
     static Transform Spawn(Transform prefab) => PoolManager.Pools["My"].Spawn(prefab, Vector3.zero, Quaternion.identity);
 
@@ -29,7 +17,7 @@ public class FlightTests
     [Fact]
     public void ShipChosenBySwitchFliesInAndSteersByDragAndKeys()
     {
-        LevelScene level = Fly(1, () => PlayerPrefs.SetInt("playerSwitch", 1));
+        LevelScene level = LevelScene.Fly(seed: 1, saved: () => PlayerPrefs.SetInt("playerSwitch", 1));
         GameObject ship = level.Ship;
         Assert.NotNull(ship.GetComponent<Player02Gun>());
         Host.Run(0.2f);
@@ -57,12 +45,12 @@ public class FlightTests
     [Fact]
     public void ShipFiresPooledBulletsWhosePowerComesFromTheUpgrades()
     {
-        LevelScene level = Fly(1, () =>
+        LevelScene level = LevelScene.Fly(seed: 1, saved: () =>
         {
             PlayerPrefs.SetInt("Role2_Prop1", 2);
             PlayerPrefs.SetInt("player01Bullet_L", 1);
             PlayerPrefs.SetFloat("superBulletTimeMax", 1);
-        }, 2);
+        }, role: 2);
         Host.Run(0.6f);
         PlayerEmitter gun = level.Ship.GetComponent<PlayerEmitter>();
 
@@ -107,7 +95,7 @@ public class FlightTests
     [Fact]
     public void EnemiesComeDownTakeHitsAndScoreDropAndReturnToThePool()
     {
-        LevelScene level = Fly(0);
+        LevelScene level = LevelScene.Fly(seed: 0);
         Host.Frame();
         DiRenLifes enemy = Tagged("DiRen").Single().GetComponent<DiRenLifes>();
         Assert.Equal("DiRen01(Clone)", enemy.name);
@@ -161,7 +149,7 @@ public class FlightTests
     [Fact]
     public void BossComesPastItsDistanceHoldsSpawnsAndDropsScrewsWhenKilledAndMissilesHitUnlessDashing()
     {
-        LevelScene level = Fly(0, () => PlayerPrefs.SetFloat("speedUpTimeMax", 2));
+        LevelScene level = LevelScene.Fly(seed: 0, saved: () => PlayerPrefs.SetFloat("speedUpTimeMax", 2));
         Boss01 boss = level.Boss.GetComponent<Boss01>();
         Host.Frame();
         while (!boss.enabled) Host.Run(1f, 0.05f);
@@ -206,7 +194,7 @@ public class FlightTests
     [Fact]
     public void ScrewTouchedByTheShipPaysItsValueAndFliesToItUnderTheMagnet()
     {
-        LevelScene level = Fly(1, () => PlayerPrefs.SetInt("CoinAccount", 100));
+        LevelScene level = LevelScene.Fly(seed: 1, saved: () => PlayerPrefs.SetInt("CoinAccount", 100));
         Host.Run(0.6f);
         GameObject ship = level.Ship;
         Transform screw = PoolManager.Pools["My"].Spawn(level.Screw03, new Vector3(1, 1, 0), Quaternion.identity);
@@ -230,7 +218,7 @@ public class FlightTests
     [Fact]
     public void ItemTouchedByTheShipAppliesItsKindAndChestsFillTheTray()
     {
-        LevelScene level = Fly(1, () =>
+        LevelScene level = LevelScene.Fly(seed: 1, saved: () =>
         {
             PlayerPrefs.SetInt("Role1_Prop2", 2);
             PlayerPrefs.SetFloat("speedUpTimeMax", 1);
@@ -281,7 +269,7 @@ public class FlightTests
     [Fact]
     public void HudCountsDistanceScoreAndCoinsAndTheBackgroundScrollsWithTheGameSpeed()
     {
-        LevelScene level = Fly(1, () => PlayerPrefs.SetFloat("speedUpTimeMax", 10));
+        LevelScene level = LevelScene.Fly(seed: 1, saved: () => PlayerPrefs.SetFloat("speedUpTimeMax", 10));
         Host.Run(0.6f);
         GameObject ship = level.Ship;
         UILabel distance = level.Distance.GetComponent<UILabel>(), score = level.Score.GetComponent<UILabel>(), coins = level.Coins.GetComponent<UILabel>();

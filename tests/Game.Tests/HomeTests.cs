@@ -16,7 +16,7 @@ public class HomeTests
         return home;
     }
 
-    static HomeScene FirstLaunch()
+    internal static HomeScene FirstLaunch()
     {
         PlayerPrefs.DeleteAll();
         GMGSDK.GMGSDK.Reset();

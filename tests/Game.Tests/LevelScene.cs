@@ -57,6 +57,18 @@ public class LevelScene
     /// <summary>The craft in play (tagged "Player"), or null while there is none.</summary>
     public GameObject Ship => GameObject.FindGameObjectWithTag("Player");
 
+    /// <summary>A new flight on a clean slate, with the saved values the test sets; a seed makes
+    /// the level's random draws repeatable.</summary>
+    public static LevelScene Fly(Action saved = null, int? seed = null, int role = 1)
+    {
+        Host.Reset();
+        PlayerPrefs.DeleteAll();
+        saved?.Invoke();
+        LevelScene level = Build(role);
+        if (seed.HasValue) UnityEngine.Random.InitState(seed.Value);
+        return level;
+    }
+
     public static LevelScene Build(int role = 1)
     {
         var s = new LevelScene();

@@ -7,16 +7,6 @@ using Xunit;
 /// and the flight level call, driven as a player drives them.</summary>
 public class PanelTests
 {
-    static HomeScene Home()
-    {
-        Host.Reset();
-        PlayerPrefs.DeleteAll();
-        GMGSDK.GMGSDK.Reset();
-        HomeScene home = HomeScene.Build();
-        Host.Frame();
-        return home;
-    }
-
     /// <summary>The text of the newest toast the tip system shows.</summary>
     internal static string Toast(UIAlertTips tips) =>
         tips.transform.Cast<Transform>().Select(t => t.GetComponent<Text>().text).LastOrDefault();
@@ -24,7 +14,7 @@ public class PanelTests
     [Fact]
     public void ShopBuysAPropWithCoinsAndOffersAVideoWhenShort()
     {
-        HomeScene home = Home();
+        HomeScene home = HomeTests.FirstLaunch();
         ShopPanel shop = home.Shop;
         PlayerPrefs.SetInt("CoinAccount", 600);
         PlayerPrefs.SetInt("Propbrust", 2);
@@ -69,7 +59,7 @@ public class PanelTests
     [Fact]
     public void LuckyWheelSpinsTwiceFreeThenForATokenAndPaysTheSlot()
     {
-        HomeScene home = Home();
+        HomeScene home = HomeTests.FirstLaunch();
         Gamblong wheel = home.Lucky;
         Random.InitState(7);
         home.Main.ClickLuckyPanel();
@@ -120,7 +110,7 @@ public class PanelTests
     [Fact]
     public void PlaneUpgradeSpendsFragmentsUpToTheCap()
     {
-        HomeScene home = Home();
+        HomeScene home = HomeTests.FirstLaunch();
         RoleUpgrade up = home.Roles;
         PlayerPrefs.SetInt("PlaneCount", 103);
         home.Main.ClickRole(0);
@@ -149,7 +139,7 @@ public class PanelTests
     [Fact]
     public void HomeAdRewardsPayAndShowTheirToast()
     {
-        HomeScene home = Home();
+        HomeScene home = HomeTests.FirstLaunch();
         home.Main.ClickFreeDiamond();
         Assert.Equal(10, PlayerPrefs.GetInt("DiamondAccount"));
         Transform tip = home.Alerts.transform.GetChild(home.Alerts.transform.childCount - 1);
@@ -167,7 +157,7 @@ public class PanelTests
     [Fact]
     public void WallAnswerPaysCoinsScaledByCd()
     {
-        HomeScene home = Home();
+        HomeScene home = HomeTests.FirstLaunch();
         GMGSDK.GMGSDK.SetNextAnswer(true, PushType.GMGWall, AdPlayResultCode.Success, 15);
         home.Main.ClickFreeDiamond();
         Assert.Equal(300, PlayerPrefs.GetInt("CoinAccount"));
@@ -178,7 +168,7 @@ public class PanelTests
     [Fact]
     public void FailedVideoPaysNothingAndTellsWhy()
     {
-        HomeScene home = Home();
+        HomeScene home = HomeTests.FirstLaunch();
         var answers = new (PushType push, AdPlayResultCode code, string toast)[]
         {
             (PushType.AD, AdPlayResultCode.AdTodayLimited, "The video has been capped today!"),

@@ -11,9 +11,7 @@ public class ScreenTests
     [Fact]
     public void PauseStopsTimeAndThePanelResumesRestartsLeavesAndMutes()
     {
-        Host.Reset();
-        PlayerPrefs.DeleteAll();
-        LevelScene level = LevelScene.Build();
+        LevelScene level = LevelScene.Fly();
         Host.Run(0.6f);
         level.Ui.PauseClick();
         Assert.True(level.PausePanel.gameObject.activeSelf);
@@ -60,11 +58,11 @@ public class ScreenTests
     [Fact]
     public void ShieldAndMedalSpendTheStockOrOfferAnAdThatGivesOne()
     {
-        Host.Reset();
-        PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetInt("PropShield", 1);
-        PlayerPrefs.SetInt("PropKill", 1);
-        LevelScene level = LevelScene.Build();
+        LevelScene level = LevelScene.Fly(() =>
+        {
+            PlayerPrefs.SetInt("PropShield", 1);
+            PlayerPrefs.SetInt("PropKill", 1);
+        });
         Host.Run(0.6f);
         Gameui ui = level.Ui;
         Assert.Equal(("1", "1"), (ui.shieldtxt.text, ui.KillTxt.text));
@@ -103,11 +101,11 @@ public class ScreenTests
     [Fact]
     public void OwnedBoostsShowForTwoSecondsAndATapDashesShortOrLong()
     {
-        Host.Reset();
-        PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetInt("Prop1500", 1);
-        PlayerPrefs.SetInt("Prop3000", 2);
-        LevelScene level = LevelScene.Build();
+        LevelScene level = LevelScene.Fly(() =>
+        {
+            PlayerPrefs.SetInt("Prop1500", 1);
+            PlayerPrefs.SetInt("Prop3000", 2);
+        });
         GmaeBoxAnimation boosts = level.Boxes;
         Assert.True(boosts.Btn500.gameObject.activeSelf && boosts.Btn1000.gameObject.activeSelf);
         Host.Run(0.6f);
@@ -133,10 +131,10 @@ public class ScreenTests
     [Fact]
     public void DeathEndsTheRunAndAMedalOrAnAdBringsANewShipInWithADash()
     {
-        Host.Reset();
-        PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetInt("PropResurrect", 1);
-        LevelScene level = LevelScene.Build();
+        LevelScene level = LevelScene.Fly(() =>
+        {
+            PlayerPrefs.SetInt("PropResurrect", 1);
+        });
         Host.Run(1f);
         Hit(level);
         Host.Frame();
@@ -172,13 +170,13 @@ public class ScreenTests
     [Fact]
     public void ResultCountsUpTheRunSavesTheBestAndPaysTheCoins()
     {
-        Host.Reset();
-        PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetInt("screw", 50);
-        PlayerPrefs.SetInt("bestDistance", 100);
-        // A medal is owned, so the newer game-over panel (which saves a best too) stays shut.
-        PlayerPrefs.SetInt("PropResurrect", 1);
-        LevelScene level = LevelScene.Build();
+        LevelScene level = LevelScene.Fly(() =>
+        {
+            PlayerPrefs.SetInt("screw", 50);
+            PlayerPrefs.SetInt("bestDistance", 100);
+            // A medal is owned, so the newer game-over panel (which saves a best too) stays shut.
+            PlayerPrefs.SetInt("PropResurrect", 1);
+        });
         Host.Run(30f, 0.05f);
         GameManager.AddScore(2050);
         GameManager.AddScrew(7);
