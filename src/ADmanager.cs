@@ -64,6 +64,7 @@ public class ADmanager : MonoBehaviour
 
                             PlayerPrefs.SetInt("DiamondAccount", PlayerPrefs.GetInt("DiamondAccount") + 10);
                             tipmessage.instance.Setall("Congratulations to you get 10 Diamonds");
+                            MainPanel.instance.SetCoinDian();
 
                             break;
 

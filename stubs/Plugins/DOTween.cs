@@ -130,6 +130,8 @@ namespace DG.Tweening
 	{
 		public float duration = 1f;
 		public UnityEvent onComplete = new UnityEvent();
+		/// <summary>Plays on unscaled time, on while time is stopped too.</summary>
+		public bool isIndependentUpdate;
 
 		// Playing state lives outside the component so an Instantiate'd copy starts idle.
 		class PlayState { public float progress; public bool forward; public bool playing; public int token; }
@@ -178,7 +180,7 @@ namespace DG.Tweening
 		bool Step(PlayState s, int token, float dt)
 		{
 			if (this == null || !s.playing || s.token != token) return false;
-			float delta = duration > 0f ? dt / duration : 1f;
+			float delta = duration > 0f ? (isIndependentUpdate ? Time.unscaledDeltaTime : dt) / duration : 1f;
 			if (s.forward)
 			{
 				s.progress = System.Math.Min(1f, s.progress + delta);

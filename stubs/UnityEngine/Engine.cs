@@ -9,6 +9,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime;
+        public static float unscaledDeltaTime;
         public static float timeScale = 1;
     }
 

@@ -24,6 +24,7 @@ namespace UnityEngine
             Unload();
             frame++;
             Time.deltaTime = seconds * Time.timeScale;
+            Time.unscaledDeltaTime = seconds;
             var live = new List<Behaviour>();
             foreach (GameObject o in objects.ToArray())
                 if (o.activeInHierarchy)

@@ -76,7 +76,9 @@ namespace UnityEngine
 
         public static Quaternion LookRotation(Vector3 forward, Vector3 up)
         {
-            Vector3 f = forward.normalized, r = Vector3.Cross(up, f).normalized, u = Vector3.Cross(f, r);
+            Vector3 f = forward.normalized, r = Vector3.Cross(up, f).normalized;
+            if (r == Vector3.zero) r = new Vector3(1, 0, 0);   // forward along up: turned about x
+            Vector3 u = Vector3.Cross(f, r);
             float trace = r.x + u.y + f.z;
             if (trace > 0)
             {

@@ -213,6 +213,9 @@ public class FlightTests
         screw = PoolManager.Pools["My"].Spawn(level.Screw, new Vector3(1, 1, 0), Quaternion.identity);
         Host.Run(0.6f);
         Assert.InRange(Vector3.Distance(screw.position, ship.transform.position), 0, 0.5f);
+        screw = PoolManager.Pools["My"].Spawn(level.Screw, new Vector3(ship.transform.position.x, 3.5f, 0), Quaternion.identity);
+        Host.Run(1.2f);
+        Assert.InRange(Vector3.Distance(screw.position, ship.transform.position), 0, 0.5f);
     }
 
     [Fact]

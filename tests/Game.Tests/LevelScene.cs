@@ -225,6 +225,10 @@ public class LevelScene
         pop.onComplete.AddListener(boxes.Leftmove);
         s.Boxes.BoxOj.SetActive(false);
         s.Boxes.GuangOj.SetActive(false);
+        // The medal offer plays while time stands still; let go by, it ends the run (wired in the inspector).
+        DOTweenAnimation offer = s.Ui.Revivemedal.GetComponent<DOTweenAnimation>();
+        offer.isIndependentUpdate = true; offer.duration = 3f;
+        offer.onComplete.AddListener(s.Boxes.GameOverActive);
 
         s.Result = Scene.Make("Result", null, typeof(AudioSource)).AddComponent<Result>();
         Scene.Fill(s.Result);

@@ -141,7 +141,7 @@ public class PanelTests
     {
         HomeScene home = HomeTests.FirstLaunch();
         home.Main.ClickFreeDiamond();
-        Assert.Equal(10, PlayerPrefs.GetInt("DiamondAccount"));
+        Assert.Equal((10, "10"), (PlayerPrefs.GetInt("DiamondAccount"), home.Main.DiamongCount.text));
         Transform tip = home.Alerts.transform.GetChild(home.Alerts.transform.childCount - 1);
         Assert.Equal("Tip(Clone)", tip.name);
         Assert.Equal("Congratulations to you get 10 Diamonds", tip.GetComponent<Text>().text);

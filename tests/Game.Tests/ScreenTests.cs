@@ -143,28 +143,32 @@ public class ScreenTests
         Assert.NotNull(GameObject.Find("RoleDie"));
         Assert.Same(level.Music.soundMu[6], level.Music.BtnSound.clip);
 
-        // The death animation done, the medal is offered and time stops.
+        // The death animation done, the medal is offered and time stops; let go by, the offer opens
+        // the game-over panel with the medal still owned: distance, coins, best, new record.
         Host.Run(1.5f);
         Assert.True(level.Ui.Revivemedal.GetComponent<DOTweenAnimation>().isPlaying);
         Assert.Equal((0f, false), (Time.timeScale, level.GameOver.gameObject.activeSelf));
-        level.Ui.ReliveClick();
-        Assert.Equal((0, false, 1), (PlayerPrefs.GetInt("PropResurrect"), GameManager.isGameOver, level.Ship.GetComponent<PlayerSpeedUp>().state));
-        Host.Frame();
-        Assert.Equal(1f, Time.timeScale);
-
-        // With no medal left the next death opens the game-over panel: distance, coins, best, new record.
-        Host.Run(1f);
-        Hit(level);
-        Host.Run(1.5f);
+        Host.Run(3f);
         gameoverui over = level.GameOver;
         string distance = ((int)GameManager.mi).ToString();
-        Assert.True(over.gameObject.activeSelf);
+        Assert.Equal((true, 1, 0f), (over.gameObject.activeSelf, PlayerPrefs.GetInt("PropResurrect"), Time.timeScale));
         Assert.Equal((distance, "0", distance, true), (over.Score.text, over.AddCoin.text, over.BestScore.text, over.newrecord.activeSelf));
         Assert.Equal(distance, PlayerPrefs.GetInt("bestDistance").ToString());
 
         over.FreeRelive();
         Assert.Equal((-5, false, false), (GMGSDK.GMGSDK.LastAdPosition, over.gameObject.activeSelf, GameManager.isGameOver));
         Assert.Equal(1, level.Ship.GetComponent<PlayerSpeedUp>().state);
+
+        // The next offer taken: the medal is spent, and the offer, when it ends, opens nothing.
+        Host.Run(1f);
+        Hit(level);
+        Host.Run(1.5f);
+        level.Ui.ReliveClick();
+        Assert.Equal((0, false, 1), (PlayerPrefs.GetInt("PropResurrect"), GameManager.isGameOver, level.Ship.GetComponent<PlayerSpeedUp>().state));
+        Host.Frame();
+        Assert.Equal(1f, Time.timeScale);
+        Host.Run(3f);
+        Assert.False(over.gameObject.activeSelf);
     }
 
     [Fact]
@@ -174,7 +178,7 @@ public class ScreenTests
         {
             PlayerPrefs.SetInt("screw", 50);
             PlayerPrefs.SetInt("bestDistance", 100);
-            // A medal is owned, so the newer game-over panel (which saves a best too) stays shut.
+            // A medal is owned, so the newer game-over panel (which saves a best too) stays shut while it is offered.
             PlayerPrefs.SetInt("PropResurrect", 1);
         });
         Host.Run(30f, 0.05f);
