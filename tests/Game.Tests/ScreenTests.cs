@@ -169,6 +169,11 @@ public class ScreenTests
         Assert.Equal(1f, Time.timeScale);
         Host.Run(3f);
         Assert.False(over.gameObject.activeSelf);
+
+        // With no medal left the next death opens the game-over panel at once.
+        Hit(level);
+        Host.Run(1f);
+        Assert.True(over.gameObject.activeSelf);
     }
 
     [Fact]
