@@ -31,15 +31,13 @@ public static class iTween
 	/// <summary>Keys: position (Vector3 or Transform), x, y, z, time (default 1), delay.</summary>
 	public static void MoveTo(GameObject target, Hashtable args)
 	{
-		Launch(moves, target, args, "position",
-			t => t.position, (t, v) => t.position = v, tr => tr.position);
+		Launch(moves, target, args, "position", t => t.position, (t, v) => t.position = v);
 	}
 
 	/// <summary>Keys: scale (Vector3 or Transform), x, y, z, time (default 1), delay.</summary>
 	public static void ScaleTo(GameObject target, Hashtable args)
 	{
-		Launch(scales, target, args, "scale",
-			t => t.localScale, (t, v) => t.localScale = v, tr => tr.localScale);
+		Launch(scales, target, args, "scale", t => t.localScale, (t, v) => t.localScale = v);
 	}
 
 	// One running tween of each kind per object.
@@ -55,7 +53,7 @@ public static class iTween
 	static readonly ConditionalWeakTable<GameObject, Tween> scales = new ConditionalWeakTable<GameObject, Tween>();
 
 	static void Launch(ConditionalWeakTable<GameObject, Tween> running, GameObject target, Hashtable args, string key,
-		Func<Transform, Vector3> get, Action<Transform, Vector3> set, Func<Transform, Vector3> fromTransform)
+		Func<Transform, Vector3> get, Action<Transform, Vector3> set)
 	{
 		Tween old;
 		if (running.TryGetValue(target, out old) && !old.done)
@@ -81,7 +79,7 @@ public static class iTween
 				if (tw.delay > 0f) { tw.delay -= dt; if (tw.delay > 0f) return true; dt = -tw.delay; }
 				tw.started = true;
 				tw.from = get(t);
-				tw.to = Target(args, key, tw.from, fromTransform);
+				tw.to = Target(args, key, tw.from, get);
 			}
 			tw.elapsed += dt;
 			if (tw.time > 0f && tw.elapsed < tw.time)
@@ -95,13 +93,13 @@ public static class iTween
 		});
 	}
 
-	static Vector3 Target(Hashtable args, string key, Vector3 current, Func<Transform, Vector3> fromTransform)
+	static Vector3 Target(Hashtable args, string key, Vector3 current, Func<Transform, Vector3> get)
 	{
 		Vector3 to = current;
 		if (args.ContainsKey(key))
 		{
 			object v = args[key];
-			if (v is Transform) to = fromTransform((Transform)v);
+			if (v is Transform) to = get((Transform)v);
 			else if (v is Vector3) to = (Vector3)v;
 		}
 		float x = args.ContainsKey("x") ? Convert.ToSingle(args["x"]) : to.x;

@@ -148,7 +148,6 @@ namespace UnityEngine
             o.transform.parentValue?.children.Remove(o.transform);
             o.destroyed = true;
             objects.Remove(o);
-            coroutines.RemoveAll(c => c.owner.gameObject == (object)o);
         }
 
         static void DestroyComponent(Component c) => DestroyComponent(c, c.gameObject.activeInHierarchy);
@@ -259,7 +258,6 @@ namespace UnityEngine
         internal void Step()
         {
             if (waitingFor is WaitForSeconds) { left -= Time.deltaTime; if (left > 1e-5f) return; }
-            else if (waitingFor is WWW www && !www.isDone) return;
             else if (waitingFor is Coroutine other && Host.coroutines.Contains(other)) return;
             Advance();
         }
