@@ -73,14 +73,11 @@ public class LevelScene
     {
         var s = new LevelScene();
         PoolManager.Pools.Create("My");
-        // A new run, as at the game's start: the flags and counters GameManager keeps, with its
-        // Max values read from PlayerPrefs.
+        // A new run, as at the game's start: the flags and counters GameManager keeps, and a launch
+        // (its Max values read from PlayerPrefs, the sound on).
         GameManager.isGameOver = false; GameManager.bossSwitch = false; GameManager.isCili = false;
         GameManager.speedUp = 1f; GameManager.mi = 0; GameManager.score = 0; GameManager.screw = 0; GameManager.scoreLevel = 0;
-        GameManager.speedUpTimeMax = PlayerPrefs.GetFloat("speedUpTimeMax");
-        GameManager.ciliTimeMax = PlayerPrefs.GetFloat("ciliTimeMax");
-        GameManager.scoreLevelMax = PlayerPrefs.GetInt("scoreLevelMax");
-        GameManager.bulletLevel01 = PlayerPrefs.GetInt("player01Level");
+        MenuScene.Launch();
 
         // The boss is made first, so its Start (which may remove it) takes the first random draw
         // of the first frame. BossSwitch runs before Boss01, whose last frame clears bossSwitch.

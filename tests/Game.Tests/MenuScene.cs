@@ -173,13 +173,14 @@ public class MenuScene
     }
 
     // A launch of the game: its static state as read from the saved values, the sound on.
-    static void Launch()
+    internal static void Launch()
     {
         AudioListener.pause = false;
         AudioListener.volume = 1;
         GameManager.speedUpTimeMax = PlayerPrefs.GetFloat("speedUpTimeMax");
         GameManager.ciliTimeMax = PlayerPrefs.GetFloat("ciliTimeMax");
         GameManager.scoreLevelMax = PlayerPrefs.GetInt("scoreLevelMax");
+        GameManager.bulletLevel01 = PlayerPrefs.GetInt("player01Level");
         GameManager.iWantToBuy = GameManager.getMoreSwitch = false;
         startManager.isTrash = false;
     }
