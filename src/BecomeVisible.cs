@@ -81,8 +81,8 @@ public class BecomeVisible : MonoBehaviour {
 			}
 		}
 
-		// Translate moves in local space and by a fixed amount each frame. The sign of moveSpeed
-		// picks the direction, and the position is clamped to the target.
+		// Translate moves in local space and by a fixed amount each frame. Either sign of
+		// moveSpeed moves towards the target, and the position is clamped to it.
 		if (moveSpeed < 0) {
 			myTransform.Translate (moveSpeed,0,0);
 			if (myTransform.position.x <= targerPos.x) {
@@ -90,7 +90,7 @@ public class BecomeVisible : MonoBehaviour {
 			}
 		} else {
 			myTransform.Translate (-moveSpeed,0, 0);
-			if (myTransform.position.x >= targerPos.x) {
+			if (myTransform.position.x <= targerPos.x) {
 				myTransform.position = new Vector3 (targerPos.x, myTransform.position.y,myTransform.position.z);
 			}
 		}
@@ -113,7 +113,7 @@ public class BecomeVisible : MonoBehaviour {
 			}
 		} else {
 			myTransform.Translate (moveSpeed,0, 0);
-			if (myTransform.position.x <= startPos.x) {
+			if (myTransform.position.x >= startPos.x) {
 				myTransform.position = new Vector3 (startPos.x,myTransform.position.y, myTransform.position.z);
 			}
 		}

@@ -143,6 +143,7 @@ public class BoxDownPanel : MonoBehaviour {
 				this.Reward.SetActive(true);
 				this.RewardActive(index, 0);
 				this.Reward.GetComponent<DOTweenAnimation>().DORestart();
+				this.Reward.GetComponent<DOTweenAnimation>().onComplete.RemoveAllListeners();
 				this.Reward.GetComponent<DOTweenAnimation>().onComplete.AddListener(delegate
 				{
 					this.IsPlayAnimation = false;
@@ -230,6 +231,7 @@ public class BoxDownPanel : MonoBehaviour {
 				this.Reward.SetActive(true);
 				this.RewardActive(this.BoxIndex, 1);
 				this.Reward.GetComponent<DOTweenAnimation>().DORestart();
+				this.Reward.GetComponent<DOTweenAnimation>().onComplete.RemoveAllListeners();
 				this.Reward.GetComponent<DOTweenAnimation>().onComplete.AddListener(delegate
 				{
 					this.IsPlayAnimation = false;
@@ -248,6 +250,7 @@ public class BoxDownPanel : MonoBehaviour {
 				this.Reward.SetActive(true);
 				this.RewardActive(this.BoxIndex, 2);
 				this.Reward.GetComponent<DOTweenAnimation>().DORestart();
+				this.Reward.GetComponent<DOTweenAnimation>().onComplete.RemoveAllListeners();
 				this.Reward.GetComponent<DOTweenAnimation>().onComplete.AddListener(delegate
 				{
 					this.IsPlayAnimation = false;

@@ -16,7 +16,6 @@ public class DiRenScore : MonoBehaviour
 	}
 	void Start()
 	{
-		myTransform.position = new Vector3(myTransform.position.x, myTransform.position.y, -0.3f);
 	}
 	// Update is called once per frame
 	void Update () 
@@ -40,8 +39,9 @@ public class DiRenScore : MonoBehaviour
 	}
 	void OnEnable()
 	{
-		// Starts the scale animation again on every reuse from the pool.
+		// Starts the scale animation again, and pulls the pop-up to z -0.3, on every reuse from the pool.
 		s_scale.state = 1;
+		myTransform.position = new Vector3(myTransform.position.x, myTransform.position.y, -0.3f);
 	}
 
         

@@ -162,11 +162,14 @@ public class EveryDay : MonoBehaviour
 
 	/// <summary>
 	/// Reward grows with the consecutive-day count in "state": 1 gives 100, rising to 1500 on day
-	/// 7; other values give nothing.
+	/// 7; other values give nothing. It is paid once for the day "together" holds.
 	/// </summary>
 	void OnGetRewardButtonClick()
 	{	
 		state = 2;
+		if (PlayerPrefs.GetInt("rewardDay") == PlayerPrefs.GetInt("together"))
+			return;
+		PlayerPrefs.SetInt("rewardDay", PlayerPrefs.GetInt("together"));
 
 		if (PlayerPrefs.GetInt("state") == 1)
 		{

@@ -25,17 +25,19 @@ public class EveryDayTest : MonoBehaviour
 		if (PlayerPrefs.GetInt("state") >= 8)
 		{
 			PlayerPrefs.SetInt("state", 1);
-			s_days = days[state].GetComponent<EveryDaySpriteSwitch>();
+			s_days = days[1].GetComponent<EveryDaySpriteSwitch>();
 			s_days.state = 1;
 		}
 	}
 	
 	void Update () 
 	{
+#if UNITY_EDITOR
 		if (Input.GetKeyDown("c"))
 		{
 			PlayerPrefs.DeleteAll();
 		}
+#endif
 
 		// Reads the day each frame; a value past the days array length would throw.
 		state = PlayerPrefs.GetInt("state");
@@ -87,7 +89,12 @@ public class EveryDayTest : MonoBehaviour
 		else
 		{
 			s_everyDay.state = 1;
-			PlayerPrefs.SetInt("state", PlayerPrefs.GetInt("state") + 1);
+			// A new month continues the streak only when the last visit was yesterday.
+			System.DateTime yesterday = System.DateTime.Now.AddDays(-1);
+			if (PlayerPrefs.GetInt("together") == yesterday.Month * 100 + yesterday.Day)
+				PlayerPrefs.SetInt("state", PlayerPrefs.GetInt("state") + 1);
+			else
+				PlayerPrefs.SetInt("state", 1);
 			
 			PlayerPrefs.SetInt("together", todayData);
 			PlayerPrefs.SetInt("mouth", mouth);

@@ -17,7 +17,7 @@ public class FollowMe : MonoBehaviour {
 
 	/// <summary>
 	/// While the mouse is held, the player snaps to the ray hit point at its own z. A press with
-	/// nothing under the cursor is ignored.
+	/// nothing under the cursor is ignored; a release ends the hold wherever the cursor is.
 	/// </summary>
 	void Update () {
 
@@ -35,10 +35,10 @@ public class FollowMe : MonoBehaviour {
 				// Every press spawns a new line at the hit point.
 				testLine = Instantiate (line,hit.point,enmitter.rotation) as GameObject;
 			}
-			if (Input.GetMouseButtonUp (0)) {
-				isClick = false;
+		}
+		if (Input.GetMouseButtonUp (0)) {
+			isClick = false;
 
-			}
 		}
 
 	}

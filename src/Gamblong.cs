@@ -64,16 +64,18 @@ public class Gamblong : MonoBehaviour
         
         // A stored value of 0 means the key was never written, because GetInt returns 0 for a
         // missing key.
+        // The day is kept with its year, so the same day of a later month is a new day too.
+        int today = System.DateTime.Now.Year * 1000 + System.DateTime.Now.DayOfYear;
         if(PlayerPrefs.GetInt("FirstDay") == 0)
         {
-            PlayerPrefs.SetInt("FirstDay", System.DateTime.Now.Day);
+            PlayerPrefs.SetInt("FirstDay", today);
             PlayerPrefs.SetInt("FreeTimes", 2);
             FreeTimes.text = "2";
             
         }
-        else if(PlayerPrefs.GetInt("FirstDay") != System.DateTime.Now.Day)
+        else if(PlayerPrefs.GetInt("FirstDay") != today)
         {
-            PlayerPrefs.SetInt("FirstDay", System.DateTime.Now.Day);
+            PlayerPrefs.SetInt("FirstDay", today);
             PlayerPrefs.SetInt("FreeTimes", 2);
             FreeTimes.text = "2";
         }
@@ -250,9 +252,6 @@ public class Gamblong : MonoBehaviour
         Zhuanpan.GetComponent<DOTweenAnimation>().onComplete.RemoveAllListeners();
         Zhuanpan.GetComponent<DOTweenAnimation>().onComplete.AddListener(() =>
         {
-            // The flag is cleared here, before the settle tween, so a new spin can start while
-            // that tween is still running.
-            CircleIsRotate = false;
             // Range with int bounds excludes the top value, giving slots 0 to 9 with equal chance.
             int random = Random.Range(0, 10);
             // Icon groups: 0, 2, 5, 7 are coins; 4 and 9 diamonds; 1 kill, 3 brust, 6 1500, 8
@@ -317,6 +316,8 @@ public class Gamblong : MonoBehaviour
             // ends at 18 + 108 = 126 degrees.
             Zhuanpan.transform.DOLocalRotate(new Vector3(0,0,18 + 36 * random), 0.5f).OnComplete(() => 
             {
+                // The flag is cleared once the wheel has settled, so no new spin starts before.
+                CircleIsRotate = false;
                 RewardBg.SetActive(true);
                 RewardBg.GetComponent<Image>().DOFade(0.4f, 0.5f);
                 GambleReward.GetComponent<DOTweenAnimation>().DORestart();//开启奖励物品

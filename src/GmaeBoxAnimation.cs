@@ -34,7 +34,7 @@ public class GmaeBoxAnimation : MonoBehaviour {
 	}
     private void OnEnable()
     {
-        if (Musicmanager.instance.IsMusicMute)
+        if (Musicmanager.instance.IsSoundMute)
         {
             AudioListener.pause = true;
         }
@@ -124,6 +124,7 @@ public class GmaeBoxAnimation : MonoBehaviour {
                 LeftGuang[1].GetComponent<DOTweenAnimation>().DORestart();
                 LeftGuang[2].GetComponent<DOTweenAnimation>().DORestart();
                 LeftGuang[3].GetComponent<DOTweenAnimation>().DORestart();
+                LeftGuang[0].GetComponent<DOTweenAnimation>().onComplete.RemoveAllListeners();
                 LeftGuang[0].GetComponent<DOTweenAnimation>().onComplete.AddListener(() =>
                 {
                     LeftOj.GetComponent<DOTweenAnimation>().DOPlayBackwards();
@@ -171,7 +172,8 @@ public class GmaeBoxAnimation : MonoBehaviour {
         s_speedUp.IsPressSpeed = true;
         s_speedUp.IsShort = true;
         s_skillWarning.isSprint = true;
-        // Each press uses one boost; the stored count is lowered without checking for zero.
+        // Each press uses one boost, and its button goes until the panel opens again.
+        Btn500.gameObject.SetActive(false);
         PlayerPrefs.SetInt("Prop1500", PlayerPrefs.GetInt("Prop1500") - 1);
     }
     public void LongBtnPress()
@@ -180,6 +182,7 @@ public class GmaeBoxAnimation : MonoBehaviour {
         s_speedUp.IsPressSpeed = true;
         s_speedUp.IsShort = false;
         s_skillWarning.isSprint = true;
+        Btn1000.gameObject.SetActive(false);
         PlayerPrefs.SetInt("Prop3000", PlayerPrefs.GetInt("Prop3000") - 1);
     }
     public void DieBrust() {

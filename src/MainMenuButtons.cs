@@ -33,11 +33,13 @@ public class MainMenuButtons : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-        // Pressing M grants 100000 coins every time, with no limit.
+        // Pressing M grants 100000 coins every time, with no limit: in the editor only.
+#if UNITY_EDITOR
         if (Input.GetKeyDown("m"))
         {
             GameManager.SaveScrewCount(100000);
         }
+#endif
 	}
 
     void OnRestartButtonClick()

@@ -905,6 +905,11 @@ public class MainPanel : MonoBehaviour {
 		// would make it tick twice as fast.
 		IsDaojishi = true;
 		yield return new WaitForSeconds (wt);
+		// A box opened early hides the clock, and its countdown ends there.
+		if (!Upclock.activeSelf) {
+			IsDaojishi = false;
+			yield break;
+		}
 		if (Seconds.text == "00") {
 			if (Minutes.text == "00") {
 				if (Hours.text == "00") {

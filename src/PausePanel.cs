@@ -35,58 +35,57 @@ public class PausePanel : MonoBehaviour {
         yield return new WaitForSeconds(0.5f);
         if (Musicmanager.instance.IsMusicMute)
         {
-            // AudioListener.pause is global, so the sound block below overwrites whatever the
-            // music block sets here; only IsSoundMute decides the final value.
-            AudioListener.pause = false;
+            // Music mutes the music source alone; the global AudioListener.pause follows
+            // IsSoundMute, so sound effects stop only when sound is off.
+            Musicmanager.instance.BtnMusic.mute = true;
             musicOn.gameObject.SetActive(false);
             musicOff.gameObject.SetActive(true);
         }
         else
         {
-            AudioListener.pause = true;
+            Musicmanager.instance.BtnMusic.mute = false;
             musicOn.gameObject.SetActive(true);
             musicOff.gameObject.SetActive(false);
         }
         if (Musicmanager.instance.IsSoundMute)
         {
-            AudioListener.pause = false;
+            AudioListener.pause = true;
             soundOn.gameObject.SetActive(false);
             soundoff.gameObject.SetActive(true);
         }
         else
         {
-            AudioListener.pause = true;
+            AudioListener.pause = false;
             soundOn.gameObject.SetActive(true);
             soundoff.gameObject.SetActive(false);
         }
     }
     /// <summary>
-    /// Brings the on/off icons in line with the stored mute flags; as above, the listener pause
-    /// state ends up following IsSoundMute alone.
+    /// Brings the on/off icons and the audio in line with the stored mute flags, as above.
     /// </summary>
     public void SetInit()
     {
         if (Musicmanager.instance.IsMusicMute)
         {
-            AudioListener.pause = false;
+            Musicmanager.instance.BtnMusic.mute = true;
             musicOn.gameObject.SetActive(false);
             musicOff.gameObject.SetActive(true);
         }
         else
         {
-            AudioListener.pause = true;
+            Musicmanager.instance.BtnMusic.mute = false;
             musicOn.gameObject.SetActive(true);
             musicOff.gameObject.SetActive(false);
         }
         if (Musicmanager.instance.IsSoundMute)
         {
-            AudioListener.pause = false;
+            AudioListener.pause = true;
             soundOn.gameObject.SetActive(false);
             soundoff.gameObject.SetActive(true);
         }
         else
         {
-            AudioListener.pause = true;
+            AudioListener.pause = false;
             soundOn.gameObject.SetActive(true);
             soundoff.gameObject.SetActive(false);
         }
@@ -121,18 +120,17 @@ public class PausePanel : MonoBehaviour {
 
     public void MusicCLick()
     {
-        // Music and sound both toggle the single global AudioListener.pause, so each click also
-        // affects the other channel.
+        // Music mutes the music source alone; sound toggles the global AudioListener.pause.
         if (Musicmanager.instance.IsMusicMute)
         {
-            AudioListener.pause = false;
+            Musicmanager.instance.BtnMusic.mute = false;
             Musicmanager.instance.IsMusicMute = false;
             musicOn.SetActive(true);
             musicOff.SetActive(false);
         }
         else
         {
-            AudioListener.pause = true;
+            Musicmanager.instance.BtnMusic.mute = true;
             Musicmanager.instance.IsMusicMute = true;
             musicOn.SetActive(false);
             musicOff.SetActive(true);

@@ -51,13 +51,14 @@ public class PlayerCiLi : MonoBehaviour {
 	
 	void IsCiLi()
 	{
-		// soundSwitch makes the pickup sound play once per activation, not every frame.
+		CiLi.SetActive(true);
+		// soundSwitch makes the pickup sound play once per activation, not every frame; the
+		// magnet is shown first, as a sound on an inactive object does not play.
 		if(!soundSwitch){
 			CiLi.GetComponent<AudioSource>().Play();
 			soundSwitch = true;
 		}
 		
-		CiLi.SetActive(true);
 		GameManager.isCili = true;
 		testTime += Time.deltaTime;
 		

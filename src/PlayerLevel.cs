@@ -78,11 +78,13 @@ public class PlayerLevel : MonoBehaviour
 	{
 		NeedMoney();
 		
-		// Pressing C wipes every saved key, including currency and all levels.
+		// Pressing C wipes every saved key, including currency and all levels: in the editor only.
+#if UNITY_EDITOR
 		if(Input.GetKeyDown ("c"))
 		{
 			PlayerPrefs.DeleteAll();
 		}
+#endif
 	}
 	
 	

@@ -196,13 +196,14 @@ public class Result : MonoBehaviour
             // a new best.
             if (GameManager.mi > PlayerPrefs.GetInt("bestDistance"))
             {
-                // Slides the group 0.3 units per frame while counting ends and stops at x = 1.2.
+                // Slides the group 0.3 units per frame while counting ends and stops at x = 1.2;
+                // the best is saved there, so the slide runs to its end.
                 gameCenterGroup.transform.position += new Vector3(0.3f, 0, 0);
                 if (gameCenterGroup.transform.position.x >= 1.2f)
                 {
                     gameCenterGroup.transform.position = new Vector3(1.2f, gameCenterGroup.transform.position.y, gameCenterGroup.transform.position.z);
+                    PlayerPrefs.SetInt("bestDistance", (int)GameManager.mi);
                 }
-                PlayerPrefs.SetInt("bestDistance", (int)GameManager.mi);
                 Debug.Log(PlayerPrefs.GetInt("bestDistance"));
                 scale_bestDis.isStart = true;
             }

@@ -79,9 +79,9 @@ public class gameButtons : MonoBehaviour {
         myTransform.Translate(0f, -moveSpeed, 0f);
 
         iTween.MoveTo(flightFightButton, iTween.Hash("y",-1.8f, "time", 0.5f));
-        // Switching to state 2 at 90% of needPosY, then moving up in Stop, gives a small overshoot
-        // and settle; with needPosY negative, 0.9 of it lies above it, e.g. -1 becomes -0.9.
-        if (myTransform.position.y <= needPosY * 0.9f)
+        // Switching to state 2 a tenth of needPosY's size below it, then moving up in Stop, gives a
+        // small overshoot and settle, e.g. -1 becomes -1.1.
+        if (myTransform.position.y <= needPosY - Mathf.Abs(needPosY) * 0.1f)
         {
             state = 2;
         }

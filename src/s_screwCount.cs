@@ -20,8 +20,6 @@ public class s_screwCount : MonoBehaviour {
 
 	void Start ()
 	{
-		// Pulled to z -0.3 only on first Start; pooled reuses keep the spawn z.
-		myTransform.position = new Vector3(myTransform.position.x, myTransform.position.y,-0.3f);
 	}
 	
 	void Update ()
@@ -41,8 +39,9 @@ public class s_screwCount : MonoBehaviour {
 	
 	void OnEnable(){
 		s_scale.state = 1;
-		// An all-zero quaternion is not a valid rotation.
-		myTransform.localRotation = new Quaternion(0,0,0,0);
+		myTransform.localRotation = Quaternion.identity;
+		// Pulled to z -0.3 on every spawn, reuses from the pool too.
+		myTransform.position = new Vector3(myTransform.position.x, myTransform.position.y,-0.3f);
 		
 	}
 }

@@ -134,7 +134,8 @@ namespace UnityEngine
         public AudioClip clip;
         public bool mute, loop, isPlaying;
         public float volume = 1, pitch = 1, minDistance = 1, maxDistance = 500;
-        public void Play() => isPlaying = true;
+        /// <summary>As in Unity, a source that is off or on an inactive object does not play.</summary>
+        public void Play() => isPlaying = enabled && gameObject.activeInHierarchy;
         public void Stop() => isPlaying = false;
     }
 

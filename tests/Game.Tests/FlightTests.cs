@@ -207,9 +207,10 @@ public class FlightTests
         Assert.Equal(103, PlayerPrefs.GetInt("CoinAccount"));
         Assert.Equal("+3", GameObject.Find("ScrewCount(Clone)").GetComponentInChildren<UILabel>().text);
 
-        ship.GetComponent<PlayerCiLi>().state = 1;
+        PlayerCiLi magnet = ship.GetComponent<PlayerCiLi>();
+        magnet.state = 1;
         Host.Frame();
-        Assert.True(GameManager.isCili);
+        Assert.True(GameManager.isCili && magnet.CiLi.GetComponent<AudioSource>().isPlaying);
         screw = PoolManager.Pools["My"].Spawn(level.Screw, new Vector3(1, 1, 0), Quaternion.identity);
         Host.Run(0.6f);
         Assert.InRange(Vector3.Distance(screw.position, ship.transform.position), 0, 0.5f);

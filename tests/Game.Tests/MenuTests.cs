@@ -92,6 +92,12 @@ public class MenuTests
         Click(m.Warning, "OnOKButtonClick", 0.5f);
         Assert.Equal((0, 1700, 4f), (m.ShopButtons.state, PlayerPrefs.GetInt("screw"), PlayerPrefs.GetFloat("speedUpTimeMax")));
         Assert.Equal(4f, m.Group.transform.position.x, 3);
+
+        // The C key erases no progress.
+        Input.Press("c");
+        Host.Frame();
+        Input.Release("c");
+        Assert.Equal((1700, 2), (PlayerPrefs.GetInt("screw"), PlayerPrefs.GetInt("player01Level")));
     }
 
     [Fact]
@@ -137,6 +143,15 @@ public class MenuTests
 
         Click(m.Daily, "OnGetRewardButtonClick", 2.5f);
         Assert.Equal((400, 4.5f, 0f), (PlayerPrefs.GetInt("screw"), lastDay.transform.position.x, reward.transform.position.y));
+
+        // A return in another month after a gap starts the streak again at day 1.
+        Host.Reset();
+        DateTime before = today.AddMonths(-2);
+        PlayerPrefs.SetInt("together", before.Month * 100 + 1);
+        PlayerPrefs.SetInt("mouth", before.Month);
+        Title();
+        Host.Frame();
+        Assert.Equal(1, PlayerPrefs.GetInt("state"));
     }
 
     [Fact]

@@ -24,13 +24,18 @@ public class ScreenTests
         Host.Run(1f);
         Assert.Equal(distance, GameManager.mi);
 
+        // Music mutes the music alone; sound pauses all the audio.
         PausePanel panel = level.PausePanel;
         panel.MusicCLick();
+        Assert.Equal((true, false), (level.Music.BtnMusic.mute, AudioListener.pause));
         panel.SoundClick();
         Assert.Equal((true, true, false, true, false, true), (level.Music.IsMusicMute, level.Music.IsSoundMute,
             panel.musicOn.activeSelf, panel.musicOff.activeSelf, panel.soundOn.activeSelf, panel.soundoff.activeSelf));
         panel.MusicCLick();
-        Assert.Equal((false, true, false), (level.Music.IsMusicMute, panel.musicOn.activeSelf, panel.musicOff.activeSelf));
+        Assert.Equal((false, true, false, true), (level.Music.IsMusicMute, panel.musicOn.activeSelf, panel.musicOff.activeSelf, AudioListener.pause));
+        panel.SoundClick();
+        panel.SetInit();
+        Assert.Equal((false, false, true), (level.Music.BtnMusic.mute, AudioListener.pause, panel.soundOn.activeSelf));
 
         panel.BackClick();
         Host.Frame();
@@ -111,8 +116,9 @@ public class ScreenTests
         Host.Run(0.6f);
         PlayerSpeedUp speed = level.Ship.GetComponent<PlayerSpeedUp>();
 
+        // The one boost owned is spent by one tap: its button goes at once.
         boosts.shortBtnPress();
-        Assert.Equal((0, 1, true), (PlayerPrefs.GetInt("Prop1500"), speed.state, level.Notices.isSprint));
+        Assert.Equal((0, 1, true, false), (PlayerPrefs.GetInt("Prop1500"), speed.state, level.Notices.isSprint, boosts.Btn500.gameObject.activeSelf));
         Host.Run(1.5f);
         Assert.False(boosts.Btn500.gameObject.activeSelf || boosts.Btn1000.gameObject.activeSelf);
         Host.Run(3f);
@@ -198,5 +204,16 @@ public class ScreenTests
         Assert.Equal((distance, 2f), (PlayerPrefs.GetInt("bestDistance"), result.bestDistance.transform.localScale.x));
         Assert.Equal(50 + 7 + 13, PlayerPrefs.GetInt("screw"));
         Assert.NotEqual(0, GameObject.Find("ResultButtons").GetComponent<ResultButtons>().state);
+
+        // A new best of whole metres (frames of 0.05 s add one each) slides the group all the way too.
+        level = LevelScene.Fly(() =>
+        {
+            PlayerPrefs.SetInt("bestDistance", 100);
+            PlayerPrefs.SetInt("PropResurrect", 1);
+        });
+        Host.Run(10f, 0.05f);
+        Hit(level);
+        Host.Run(3f, 0.05f);
+        Assert.Equal(((int)GameManager.mi, 1.2f), (PlayerPrefs.GetInt("bestDistance"), GameObject.Find("GameCenterGroup").transform.position.x));
     }
 }
