@@ -166,12 +166,12 @@ public class BoxDownPanel : MonoBehaviour {
 			// 3.
 			if (Random.Range(0, 99) < 85)
 			{
-				int num = Random.Range(2, 5);
-				this.rewardImage.sprite = this.rewardSprites[num];
+				int rewardType = Random.Range(2, 5);
+				this.rewardImage.sprite = this.rewardSprites[rewardType];
 				this.rewardcount.text = this.prizeNumInfo[index, 3, Random.Range(0, 2)].ToString();
 				// The saved amount is parsed back from the label, so the label text and the saved
 				// value always agree.
-				this.Reservedata(num, int.Parse(this.rewardcount.text));
+				this.Reservedata(rewardType, int.Parse(this.rewardcount.text));
 			}
 			else
 			{

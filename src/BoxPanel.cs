@@ -100,8 +100,7 @@ public class BoxPanel : MonoBehaviour {
 		// There are 10,000,000 ticks per second. For example, 86400 gives the day after the epoch
 		// in local time.
 		long ticks = timpStamp * 10000000L;
-		TimeSpan value = new TimeSpan(ticks);
-		DateTime dateTime = BoxPanel.dtStart.Add(value);
+		DateTime dateTime = BoxPanel.dtStart.Add(new TimeSpan(ticks));
 		return dateTime.ToString("yyyy-MM-dd");
 	}
 	public string GetSecondString(int second)

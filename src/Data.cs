@@ -35,14 +35,7 @@ public class Buildlevelcost
 	}
 	public override string ToString()
 	{
-		return string.Format("Buildlevelcost:lv0:{0},lv1={1},lv2={2},lv3={3},lv4={4}", new object[]
-		{
-			this.lv0,
-			this.lv1,
-			this.lv2,
-			this.lv3,
-			this.lv4
-		});
+		return string.Format("Buildlevelcost:lv0:{0},lv1={1},lv2={2},lv3={3},lv4={4}", this.lv0, this.lv1, this.lv2, this.lv3, this.lv4);
 	}
 }
 /// <summary>
@@ -154,7 +147,7 @@ public class Data : MonoBehaviour {
 	{
 		Debug.Log(this.buildData.text);
 		Data.instance = this;
-		UnityEngine.Object.DontDestroyOnLoad(this);
+		DontDestroyOnLoad(this);
 		for (int i = 0; i < 25; i++)
 		{
 			string key = "Levels" + i.ToString();
@@ -236,22 +229,17 @@ public class Data : MonoBehaviour {
 	}
 	private void Discount(string data)
 	{
-		JsonData jsonData = JsonMapper.ToObject(data);
-		foreach (JsonData jsonData2 in jsonData)
+		JsonData buildings = JsonMapper.ToObject(data);
+		foreach (JsonData building in buildings)
 		{
 			Buildlevelcost buildlevelcost = new Buildlevelcost();
 			// JSON keys lv1..lv5 go into lv0..lv4, so each value lines up with the level the
 			// building is leaving. int.Parse throws if a value is not an integer.
-			int num = int.Parse(jsonData2["lv1"].ToString());
-			int num2 = int.Parse(jsonData2["lv2"].ToString());
-			int num3 = int.Parse(jsonData2["lv3"].ToString());
-			int num4 = int.Parse(jsonData2["lv4"].ToString());
-			int num5 = int.Parse(jsonData2["lv5"].ToString());
-			buildlevelcost.lv0 = num;
-			buildlevelcost.lv1 = num2;
-			buildlevelcost.lv2 = num3;
-			buildlevelcost.lv3 = num4;
-			buildlevelcost.lv4 = num5;
+			buildlevelcost.lv0 = int.Parse(building["lv1"].ToString());
+			buildlevelcost.lv1 = int.Parse(building["lv2"].ToString());
+			buildlevelcost.lv2 = int.Parse(building["lv3"].ToString());
+			buildlevelcost.lv3 = int.Parse(building["lv4"].ToString());
+			buildlevelcost.lv4 = int.Parse(building["lv5"].ToString());
 			this.CostCoinDia.Add(buildlevelcost);
 		}
 	}
