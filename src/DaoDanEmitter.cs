@@ -62,8 +62,7 @@ public class DaoDanEmitter : MonoBehaviour
 		{
 			outMi = 8;
 		}
-		int count = Random.Range(1, outMi + 1);
-		fireTimes = count;
+		fireTimes = Random.Range(1, outMi + 1);
 	}
 	void Fire()
 	{

@@ -84,7 +84,7 @@ public class DiRenLifes : MonoBehaviour
 	void Live()
 	{
 		// The health bar shows only once the enemy has been damaged.
-		float f = (float)lives / (float)liveMax;
+		float f = (float)lives / liveMax;
 		if (f < 1)
 		{
 			hp.SetActive(true);

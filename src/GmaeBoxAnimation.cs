@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using UnityEngine.Events;
 using System.Collections;
 
-#pragma warning disable 109
 /// <summary>
 /// Panel singleton that flies a collected chest into a four-slot side tray, flashes owned
 /// speed-boost buttons and opens the game-over panel.

@@ -94,7 +94,7 @@ public class MainPanel : MonoBehaviour {
 		PlayerPrefs.DeleteAll ();
 	}
    IEnumerator getImage() {        
-        Debug.LogError("enterWWW");;
+        Debug.LogError("enterWWW");
         WWW url = new WWW(data.icon);
         yield return url;
         if (url.isDone && url.error == null)
@@ -757,8 +757,7 @@ public class MainPanel : MonoBehaviour {
 		// All 25 levels are written back after every click, including one that bought nothing, and
 		// saved under "Levels0" to "Levels24".
 		for (int i = 0; i < 25; i++) {
-			string key;
-			key = "Levels" + i.ToString ();
+			string key = "Levels" + i.ToString ();
 			PlayerPrefs.SetInt (key, Data.instance.Levels [i]);
 		}
 	}

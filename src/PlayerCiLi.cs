@@ -62,7 +62,6 @@ public class PlayerCiLi : MonoBehaviour {
 		GameManager.isCili = true;
 		testTime += Time.deltaTime;
 		
-		int a = PlayerPrefs.GetInt(temp2) + Data.instance.InitialLevel[MainPanel.instance.CurrentRoles - 1, 1];
 		// Index is the saved prop level plus the role's initial level; a sum above 14 throws
 		// IndexOutOfRange.
 		if(testTime >= continueTime[PlayerPrefs.GetInt(temp2) + Data.instance.InitialLevel[MainPanel.instance.CurrentRoles - 1, 1] ])

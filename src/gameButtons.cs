@@ -108,8 +108,7 @@ public class gameButtons : MonoBehaviour {
         GameManager.isGameOver = false;
         // Picks 0 or 1 at random for the next level's ground; Range with int bounds excludes the
         // upper one.
-        int m = Random.Range(0, 2);
-        PlayerPrefs.SetInt("GroundState", m);
+        PlayerPrefs.SetInt("GroundState", Random.Range(0, 2));
         s_blackAll._type = BlackAll.type.loadLevel;
     }
     

@@ -133,7 +133,6 @@ public class s_mi : MonoBehaviour
 
     void AllMoney()
     {
-        int a = PlayerPrefs.GetInt("screw");
-        uiLabel.text = a.ToString();
+        uiLabel.text = PlayerPrefs.GetInt("screw").ToString();
     }
 }
