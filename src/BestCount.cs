@@ -3,7 +3,7 @@ using UnityEngine;
 public class BestCount : MonoBehaviour
 {
     private Transform myTransform;
-    private float startPos;
+    private float startScale;
     public bool isStart;
     public float speed;
     private float time;
@@ -12,7 +12,7 @@ public class BestCount : MonoBehaviour
    {
       myTransform = transform;
       // Only the x scale is stored; the pulse is uniform, so it assumes x equals y.
-      startPos = myTransform.localScale.x;
+      startScale = myTransform.localScale.x;
    }
    void Start()
    {
@@ -30,10 +30,10 @@ public class BestCount : MonoBehaviour
             myTransform.localScale += new Vector3(speed,speed,0);
             // Grows to twice the start size, holds there for one second, then shrinks back at half
             // the speed.
-            if (myTransform.localScale.x>= startPos*2)
+            if (myTransform.localScale.x>= startScale*2)
             {
                 // z is set to 0 whenever the clamp is applied.
-                myTransform.localScale = new Vector3(startPos*2,startPos*2,0);
+                myTransform.localScale = new Vector3(startScale*2,startScale*2,0);
                 time+=Time.deltaTime;
                 if (time>1)
                 {
@@ -45,9 +45,9 @@ public class BestCount : MonoBehaviour
         else
         {
             myTransform.localScale -= new Vector3(speed/2, speed / 2, 0);
-            if (myTransform.localScale.x <= startPos)
+            if (myTransform.localScale.x <= startScale)
             {
-                myTransform.localScale = new Vector3(startPos,startPos, 0);
+                myTransform.localScale = new Vector3(startScale,startScale, 0);
             }
         }
 	}

@@ -45,8 +45,8 @@ public class BlackAll : MonoBehaviour {
 			break;
 		}
 	}
-	public void AlphaSwitch(bool test){
-		if (test)
+	public void AlphaSwitch(bool fadeIn){
+		if (fadeIn)
 		{
             // Steps are per frame, so a full fade takes 20 frames at 0.05 each.
             uiSprite.alpha += 0.05f;

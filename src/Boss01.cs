@@ -114,16 +114,16 @@ public class Boss01 : MonoBehaviour
 				SpawnPool spawnPool = PoolManager.Pools["My"];
 				spawnPool.Spawn(screw, screwEmitter.position, screwEmitter.rotation);
 				float ninei = Random.Range(-0.5f, 0.5f);
-				Vector3 vector = new Vector3(transform.position.x + ninei, transform.position.y + ninei, transform.position.z - 1);
-				Instantiate(BaoZha, vector, transform.rotation);
+				Vector3 explosionPos = new Vector3(transform.position.x + ninei, transform.position.y + ninei, transform.position.z - 1);
+				Instantiate(BaoZha, explosionPos, transform.rotation);
 				time = 0.5f;
 				dropTimes--;
 			}
 			if (dropTimes <= 0)
 			{
 				float ninei = Random.Range(-0.5f, 0.5f);
-				Vector3 vector = new Vector3(transform.position.x + ninei, transform.position.y + ninei, transform.position.z - 1);
-				Instantiate(BaoZha, vector, transform.rotation);
+				Vector3 explosionPos = new Vector3(transform.position.x + ninei, transform.position.y + ninei, transform.position.z - 1);
+				Instantiate(BaoZha, explosionPos, transform.rotation);
 			
 				// Clearing bossSwitch lets the enemy emitter resume spawning.
 				GameManager.bossSwitch = false;

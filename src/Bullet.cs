@@ -20,7 +20,7 @@ public class Bullet : MonoBehaviour {
 
 	//老版本的子弹图片数组
 	public string[] bulletNames;
-	private string temp1 ;
+	private string prop1Key ;
 
 	//新版本子弹图片数组
 	private string[,] Newbulletnames = {{ "BulletLevel01", "BulletLevel03", "BulletLevel02" ,"BulletLevel04","BulletLevel09"},
@@ -42,12 +42,12 @@ public class Bullet : MonoBehaviour {
 	void Awake () {
 		// MainPanel.instance must already exist when a bullet is created, because the role number
 		// is read here.
-		temp1 = "Role" + MainPanel.instance.CurrentRoles + "_Prop1";
+		prop1Key = "Role" + MainPanel.instance.CurrentRoles + "_Prop1";
 		Mytransform = transform;
 		s_bullet = bulletSprite.GetComponent<UISprite> ();
 		s_shadow = shadowSprite.GetComponent<UISprite> ();
 
-		int Porpcount = PlayerPrefs.GetInt (temp1);
+		int Porpcount = PlayerPrefs.GetInt (prop1Key);
 
 		if (Porpcount == 0) {
 			s_bullet.spriteName = Newbulletnames [MainPanel.instance.CurrentRoles - 1, Porpcount];
@@ -68,7 +68,7 @@ public class Bullet : MonoBehaviour {
 	void SwitchType ()
 	{
 		//根据当前子弹等级来的攻击力
-		Power = attackbulletArray [PlayerPrefs.GetInt (temp1)+Data.instance.InitialLevel[(MainPanel.instance.CurrentRoles-1),0]];
+		Power = attackbulletArray [PlayerPrefs.GetInt (prop1Key)+Data.instance.InitialLevel[(MainPanel.instance.CurrentRoles-1),0]];
 
 	}
 	

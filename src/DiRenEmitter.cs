@@ -61,24 +61,24 @@ public class DiRenEmitter : MonoBehaviour
 		// box.
 		int  diaoludanqian = Random.Range(0, diaoLv + 11);
 		spawnPool = PoolManager.Pools["My"];
-		Vector3 vector = new Vector3(myTransform.position.x, myTransform.position.y, myTransform.position.z);
+		Vector3 spawnPos = new Vector3(myTransform.position.x, myTransform.position.y, myTransform.position.z);
 
 		// Bands meet at 800, 2800 and 3800 so that each value falls in one band; above 4800 the
 		// 3800 and 4800 bands both apply, along with the unconditional diren05 below.
 		if (globalTime < 800 && diaoludanqian < diaoLv )
 		{
-			spawnPool.Spawn(diRen, vector, myTransform.rotation);
+			spawnPool.Spawn(diRen, spawnPos, myTransform.rotation);
 			diRen.transform.GetComponent<DiRenLifes>().moveSpeed = 3f;
 		}
 		if (globalTime >= 800 && globalTime <= 1800)
 		{
 			if (diaoludanqian >= diaoLv / 2 && diaoludanqian < diaoLv )
 			{
-				spawnPool.Spawn(diren02, vector, myTransform.rotation);
+				spawnPool.Spawn(diren02, spawnPos, myTransform.rotation);
 			}
 			if (diaoludanqian < diaoLv / 2)
 			{
-				spawnPool.Spawn(diRen, vector, myTransform.rotation);
+				spawnPool.Spawn(diRen, spawnPos, myTransform.rotation);
 			}
 
 		}
@@ -86,11 +86,11 @@ public class DiRenEmitter : MonoBehaviour
 		{
 			if (diaoludanqian >= diaoLv / 2 && diaoludanqian < diaoLv)
 			{
-				spawnPool.Spawn(diren03, vector, myTransform.rotation);
+				spawnPool.Spawn(diren03, spawnPos, myTransform.rotation);
 			}
 			if (diaoludanqian < diaoLv / 2)
 			{
-				spawnPool.Spawn(diren02, vector, myTransform.rotation);
+				spawnPool.Spawn(diren02, spawnPos, myTransform.rotation);
 			}
 
 		}
@@ -98,11 +98,11 @@ public class DiRenEmitter : MonoBehaviour
 		{
 			if (diaoludanqian >= diaoLv * 0.75f && diaoludanqian < diaoLv )
 			{
-				spawnPool.Spawn(diren04, vector, myTransform.rotation);
+				spawnPool.Spawn(diren04, spawnPos, myTransform.rotation);
 			}
 			if (diaoludanqian < diaoLv * 0.75f)
 			{
-				spawnPool.Spawn(diren03, vector, myTransform.rotation);
+				spawnPool.Spawn(diren03, spawnPos, myTransform.rotation);
 			}
 
 		}
@@ -110,11 +110,11 @@ public class DiRenEmitter : MonoBehaviour
 		{
 			if (diaoludanqian >= diaoLv * 0.85f && diaoludanqian < diaoLv)
 			{
-				spawnPool.Spawn(diren05, vector, myTransform.rotation);
+				spawnPool.Spawn(diren05, spawnPos, myTransform.rotation);
 			}
 			if (diaoludanqian < diaoLv * 0.85f)
 			{
-				spawnPool.Spawn(diren04, vector, myTransform.rotation);
+				spawnPool.Spawn(diren04, spawnPos, myTransform.rotation);
 			}
 
 		}
@@ -122,26 +122,26 @@ public class DiRenEmitter : MonoBehaviour
 		{
 			if (diaoludanqian >= diaoLv * 0.2f && diaoludanqian < diaoLv )
 			{
-				spawnPool.Spawn(diren05, vector, myTransform.rotation);
+				spawnPool.Spawn(diren05, spawnPos, myTransform.rotation);
 			}
 			if (diaoludanqian < diaoLv *0.2f)
 			{
-				spawnPool.Spawn(diren04, vector, myTransform.rotation);
+				spawnPool.Spawn(diren04, spawnPos, myTransform.rotation);
 			}
 
 		}
 		if (globalTime > 4800)
 		{
-			spawnPool.Spawn(diren05, vector, myTransform.rotation);
+			spawnPool.Spawn(diren05, spawnPos, myTransform.rotation);
 		}
 		if (diaoludanqian >= diaoLv && diaoludanqian < diaoLv + 10 )
 		{
-			spawnPool.Spawn(direnBoomb, vector, myTransform.rotation);
+			spawnPool.Spawn(direnBoomb, spawnPos, myTransform.rotation);
 		}
 
 		if(diaoludanqian >= diaoLv + 10 )
 		{
-			spawnPool.Spawn(direnBox, vector, myTransform.rotation);
+			spawnPool.Spawn(direnBox, spawnPos, myTransform.rotation);
 		}
 	}
 }

@@ -84,11 +84,11 @@ public class DiRenLifes : MonoBehaviour
 	void Live()
 	{
 		// The health bar shows only once the enemy has been damaged.
-		float f = (float)lives / liveMax;
-		if (f < 1)
+		float hpRate = (float)lives / liveMax;
+		if (hpRate < 1)
 		{
 			hp.SetActive(true);
-			s_hp.sliderValue = f;
+			s_hp.sliderValue = hpRate;
 		}
 		else
 			hp.SetActive(false);
@@ -108,11 +108,11 @@ public class DiRenLifes : MonoBehaviour
 				// Lives are restored before despawning so that the pooled instance comes back at
 				// full health.
 				lives = liveMax;
-				Vector3 vector = new Vector3(myTransform.position.x, myTransform.position.y - 0.5f, myTransform.position.z);
-				Instantiate(dead, vector, myTransform.rotation);
+				Vector3 belowPos = new Vector3(myTransform.position.x, myTransform.position.y - 0.5f, myTransform.position.z);
+				Instantiate(dead, belowPos, myTransform.rotation);
 				if (isBoomb)
 				{
-					Instantiate(boomb, vector, myTransform.rotation);
+					Instantiate(boomb, belowPos, myTransform.rotation);
 					s_middle.enabled = true;
 				}
 				Screw();
@@ -162,8 +162,8 @@ public class DiRenLifes : MonoBehaviour
 	{
 		GameManager.AddScore(scoreCount * GameManager.scoreLevel);
 		spawnPool = PoolManager.Pools[poolName];
-		Vector3 vector = new Vector3(myTransform.position.x, myTransform.position.y - 0.5f, myTransform.position.z);
-		Transform tf = spawnPool.Spawn(DiRenScore, vector, myTransform.rotation);
+		Vector3 belowPos = new Vector3(myTransform.position.x, myTransform.position.y - 0.5f, myTransform.position.z);
+		Transform tf = spawnPool.Spawn(DiRenScore, belowPos, myTransform.rotation);
 		DiRenScore drs = tf.GetComponent<DiRenScore>();
 		drs.score = scoreCount;
 	}
@@ -178,8 +178,8 @@ public class DiRenLifes : MonoBehaviour
 		}
 		else
 		{
-			Vector3 vector = new Vector3(myTransform.position.x, myTransform.position.y - 0.5f, myTransform.position.z);
-			Instantiate(dead, vector, myTransform.rotation);
+			Vector3 belowPos = new Vector3(myTransform.position.x, myTransform.position.y - 0.5f, myTransform.position.z);
+			Instantiate(dead, belowPos, myTransform.rotation);
 			lives = liveMax;
 			DeSpawn();
 		}

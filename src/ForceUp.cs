@@ -44,9 +44,9 @@ public class ForceUp : MonoBehaviour {
 		}
 	}
 
-	void LeftRight (bool a)
+	void LeftRight (bool toRight)
 	{
-		if (a == true) {
+		if (toRight == true) {
 			// A new random horizontal speed is drawn every frame, between 0.05 and 0.1 in each
 			// direction.
 			moveSpeedX = Random.Range (0.05f, 0.1f);
@@ -67,9 +67,9 @@ public class ForceUp : MonoBehaviour {
 	/// Hitting a Wall turns gravity back on with lower drag and resets the timer, so the 1 second
 	/// pause starts again.
 	/// </summary>
-	void OnTriggerEnter (Collider a)
+	void OnTriggerEnter (Collider other)
 	{
-		if(a.CompareTag("Wall"))
+		if(other.CompareTag("Wall"))
 		{
 			GetComponent<Rigidbody> ().useGravity = true;
 			GetComponent<Rigidbody> ().drag = 5;

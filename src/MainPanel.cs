@@ -79,12 +79,12 @@ public class MainPanel : MonoBehaviour {
 		Uppart.GetComponent<DOTweenAnimation> ().DORestart (false);
 		DownPart.GetComponent<DOTweenAnimation> ().DORestart (false);
 		CenterPart.GetComponent<DOTweenAnimation> ().DORestart (false);
-		StartCoroutine (waitPlayAdombAds());
+		StartCoroutine (waitPlayAds());
 	}
 	/// <summary>
 	/// Waits a short moment before the ad call, so the enter tweens have started first.
 	/// </summary>
-	IEnumerator waitPlayAdombAds()
+	IEnumerator waitPlayAds()
 	{
 		yield return new WaitForSeconds (0.1f);
 		ADmanager.instance.PlayADVodio (3);
@@ -838,10 +838,10 @@ public class MainPanel : MonoBehaviour {
         // Same b*5 + level - 1 slot layout as BuildPart; the level below (offset - 2) is hidden
         // first so only the current stage shows. It starts at scale zero, is made active and
         // grows to full size.
-        Transform tempT = Data.instance.BuildingUP[BuildNum *5 + Data.instance.Levels[BuildNum] - 1].transform;
-        tempT.localScale = Vector3.zero;
-        tempT.gameObject.SetActive(true);
-        tempT.DOScale(Vector3.one, 0.5f);
+        Transform stage = Data.instance.BuildingUP[BuildNum *5 + Data.instance.Levels[BuildNum] - 1].transform;
+        stage.localScale = Vector3.zero;
+        stage.gameObject.SetActive(true);
+        stage.DOScale(Vector3.one, 0.5f);
     }
 	private void ChuiziAnim(int BuildNum)
 	{
@@ -850,9 +850,9 @@ public class MainPanel : MonoBehaviour {
 		CHUIZI.SetActive (true);
 		// The hammer is reparented next to the new building stage so it plays at that stage's
 		// local position.
-		Transform tempT=Data.instance.BuildingUP[BuildNum *5 + Data.instance.Levels[BuildNum] - 1].transform;
-        CHUIZI.transform.SetParent(tempT.parent);
-        CHUIZI.transform.localPosition= tempT.localPosition;
+		Transform stage=Data.instance.BuildingUP[BuildNum *5 + Data.instance.Levels[BuildNum] - 1].transform;
+        CHUIZI.transform.SetParent(stage.parent);
+        CHUIZI.transform.localPosition= stage.localPosition;
 		Chuizi.state.ClearTracks();
 		// IsConstructing stays true until this completion callback runs, and LevelUpClick returns
 		// early while it is true, so a second upgrade cannot start mid-animation. If the animation

@@ -15,12 +15,12 @@ public class PlayerCiLi : MonoBehaviour {
 	
 	bool soundSwitch;
 	
-	string temp2;
+	string prop2Key;
 	
 	// Use this for initialization
 	void Start () 
 	{
-		temp2 = "Role" + MainPanel.instance.CurrentRoles + "_Prop2";
+		prop2Key = "Role" + MainPanel.instance.CurrentRoles + "_Prop2";
 	}
 	
 	// Update is called once per frame
@@ -64,7 +64,7 @@ public class PlayerCiLi : MonoBehaviour {
 		
 		// Index is the saved prop level plus the role's initial level; a sum above 14 throws
 		// IndexOutOfRange.
-		if(testTime >= continueTime[PlayerPrefs.GetInt(temp2) + Data.instance.InitialLevel[MainPanel.instance.CurrentRoles - 1, 1] ])
+		if(testTime >= continueTime[PlayerPrefs.GetInt(prop2Key) + Data.instance.InitialLevel[MainPanel.instance.CurrentRoles - 1, 1] ])
 		{
 			// Going back to state 0 lets UnCiLi clear GameManager.isCili and re-arm the sound.
 			state = 0;

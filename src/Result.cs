@@ -29,12 +29,12 @@ public class Result : MonoBehaviour
     private bool addSwitch;
 	
 	/// <summary>
-	/// Running counters shown as they count up: a screw, b score, c distance, d currency earned.
+	/// Running counters shown as they count up, and the currency earned.
 	/// </summary>
-	private int a;
-	private int b;
-	private int c;
-	private int d;
+	private int screwShown;
+	private int scoreShown;
+	private int miShown;
+	private int moneyEarned;
 	/// <summary>
 	/// 数字增加速度
 	/// </summary>
@@ -165,32 +165,32 @@ public class Result : MonoBehaviour
 
 		// addSpeed/15 is integer division, so the screw count climbs by 1 per frame while addSpeed
 		// is 15.
-		a +=addSpeed/15;
+		screwShown +=addSpeed/15;
 		// Counting is chained: screw finishes, then score, then distance, then currency, one stage
 		// after another.
-		if(a>= GameManager.screw)
+		if(screwShown>= GameManager.screw)
 		{
 			ScoreCount();
-			a = GameManager.screw;
+			screwShown = GameManager.screw;
 		}
-		s_crew.text = a.ToString("0");
+		s_crew.text = screwShown.ToString("0");
 	}
 	
 	void ScoreCount()
 	{
-		b+=addSpeed;
-		if (b>=GameManager.score)
+		scoreShown+=addSpeed;
+		if (scoreShown>=GameManager.score)
 		{
 			MiCount();
-			b = GameManager.score;
+			scoreShown = GameManager.score;
 		}
-			s_score.text = b.ToString("0000");
+			s_score.text = scoreShown.ToString("0000");
 	}
 	
 	void MiCount()
 	{
-		c+=addSpeed;
-		if (c>= GameManager.mi)
+		miShown+=addSpeed;
+		if (miShown>= GameManager.mi)
 		{
             // Compares against the old best before saving, so the record animation plays only for
             // a new best.
@@ -209,10 +209,10 @@ public class Result : MonoBehaviour
             }
 			AddMoney();
 			// Reset to the full distance each frame so the label stays at the final value.
-			c = (int)GameManager.mi;
+			miShown = (int)GameManager.mi;
 		}
         s_bestDistance.text = PlayerPrefs.GetInt("bestDistance").ToString("0,000") + "M";
-         s_mi.text = c.ToString();
+         s_mi.text = miShown.ToString();
 	}
 	
 	void AddMoney()
@@ -220,14 +220,14 @@ public class Result : MonoBehaviour
 		// Currency is score per metre times 4, times the number of whole 500 metre steps. For
 		// example score 2000 over 1000 m gives 8 times 2, which is 16. Zero distance divides by
 		// zero.
-		d = (int)(GameManager.score/GameManager.mi*4f)*(int)(GameManager.mi/500f);
-		s_addMoney.text = "+"+d.ToString();
+		moneyEarned = (int)(GameManager.score/GameManager.mi*4f)*(int)(GameManager.mi/500f);
+		s_addMoney.text = "+"+moneyEarned.ToString();
 		s_addVisible.state =1;
         // addSwitch keeps the currency award and save to once per result, although this runs every
         // frame.
         if (!addSwitch)
         {
-            GameManager.AddScrew(d);
+            GameManager.AddScrew(moneyEarned);
             GameManager.SaveScrewCount(GameManager.screw);
             GetComponent<AudioSource>().Stop();
             s_resultButtons.state = 1;

@@ -27,8 +27,8 @@ public class StartButton : MonoBehaviour {
         Time.timeScale = 1;
         startScale = myTransform.localScale;
         // Uniform target built from x alone, e.g. a local scale x of 1 gives (1.2, 1.2, 1.2).
-        float a = myTransform.localScale.x * 1.2f;
-        targerScale = new Vector3(a, a, a);
+        float size = myTransform.localScale.x * 1.2f;
+        targerScale = new Vector3(size, size, size);
 	}
 	
 	// Update is called once per frame

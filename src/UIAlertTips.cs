@@ -39,12 +39,12 @@ public class UIAlertTips : MonoBehaviour
     /// <param name="txttips"></param>
     public void ShowAlertTips(string txttips)
     {
-        GameObject go1;
+        GameObject tip;
         // Each call creates a new tip parented here; this class never destroys it.
-        go1 = Instantiate(TipPrefabs) as GameObject;
-        go1.transform.parent = this.transform;
+        tip = Instantiate(TipPrefabs) as GameObject;
+        tip.transform.parent = this.transform;
         // Reset after reparenting, which can otherwise change the local scale.
-        go1.transform.localScale = Vector3.one;
-        go1.GetComponent<Text>().text = txttips;
+        tip.transform.localScale = Vector3.one;
+        tip.GetComponent<Text>().text = txttips;
     }
 }

@@ -114,9 +114,9 @@ public class WarningTransform : MonoBehaviour
 	/// <summary>
 	/// blackSwitch keeps the overlay state from being written every frame, only on the change.
 	/// </summary>
-	void SwitchBlack(bool test)
+	void SwitchBlack(bool show)
 	{
-		if(test)
+		if(show)
 		{
 			if(!blackSwitch)
 			{

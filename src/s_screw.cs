@@ -88,8 +88,8 @@ public class s_screw : MonoBehaviour {
 	void OnTriggerEnter( Collider other){
 		if(other.CompareTag("Player")){
 			SpawnPool thisPool = PoolManager.Pools["My"];
-			Transform temp = thisPool.Spawn(screwCountTransform,myTransform.position,myTransform.rotation);
-			s_screwCount s_sco = temp.GetComponent<s_screwCount>();
+			Transform popup = thisPool.Spawn(screwCountTransform,myTransform.position,myTransform.rotation);
+			s_screwCount s_sco = popup.GetComponent<s_screwCount>();
 			s_sco.score = screwCount;
             
 			thisPool.Despawn(myTransform);
