@@ -47,12 +47,12 @@ public class Bullet : MonoBehaviour {
 		s_bullet = bulletSprite.GetComponent<UISprite> ();
 		s_shadow = shadowSprite.GetComponent<UISprite> ();
 
-		int Porpcount = PlayerPrefs.GetInt (prop1Key);
+		int propCount = PlayerPrefs.GetInt (prop1Key);
 
-		if (Porpcount == 0) {
-			s_bullet.spriteName = Newbulletnames [MainPanel.instance.CurrentRoles - 1, Porpcount];
+		if (propCount == 0) {
+			s_bullet.spriteName = Newbulletnames [MainPanel.instance.CurrentRoles - 1, propCount];
 		} else {
-			s_bullet.spriteName = Newbulletnames [MainPanel.instance.CurrentRoles - 1, Porpcount-1];
+			s_bullet.spriteName = Newbulletnames [MainPanel.instance.CurrentRoles - 1, propCount-1];
 		}
 	}
 

@@ -3,7 +3,7 @@ using UnityEngine;
 public class PlayerMove_LeftRight : MonoBehaviour
 {
   private Vector3 startPos;
-  private GameObject mianCamera;
+  private GameObject mainCamera;
   private Camera s_mainCamera;
   private Vector3 limitPos;
   public GameObject sprite;
@@ -19,8 +19,8 @@ public class PlayerMove_LeftRight : MonoBehaviour
 
   void Awake()
   {
-    mianCamera = GameObject.Find("MainCamera");
-    s_mainCamera = mianCamera.GetComponent<Camera>();
+    mainCamera = GameObject.Find("MainCamera");
+    s_mainCamera = mainCamera.GetComponent<Camera>();
     s_sprite = sprite.GetComponent<UISprite>();
     s_shadowSprite = shadowSprite.GetComponent<UISprite>();
     // CurrentRoles is one-based, so role 1 enables RoleFly[0]; a value of 0 or above the array

@@ -86,12 +86,12 @@ public class PlayerSpeedUp : MonoBehaviour {
 		// for speedUpTimeMax.
 		if(IsPressSpeed)  //判断是否按了疾走
 		{
-			float tiems1 = 0;
+			float holdTime = 0;
 			if(IsShort) //短时
-				tiems1 = 5;
+				holdTime = 5;
 			else
-				tiems1 = 10; //长时
-			if (time >= tiems1)
+				holdTime = 10; //长时
+			if (time >= holdTime)
 			{
 				// Speed then decays at 5 per second; from 5 it reaches 2 in 0.6 s, when the dash
 				// ends.

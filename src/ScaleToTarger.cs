@@ -3,7 +3,7 @@ using UnityEngine;
 public class ScaleToTarger : MonoBehaviour {
 	private Transform myTransform;
 	private Transform TargerTransform;
-	private GameObject targerObjcet;
+	private GameObject targerObject;
 	public string targerName;
 	private float distance;
 	public float weight;
@@ -12,8 +12,8 @@ public class ScaleToTarger : MonoBehaviour {
 		myTransform = transform;
 		// The target is found by name once in Awake, so it must exist before this object wakes and
 		// must not be replaced later.
-		targerObjcet = GameObject.Find(targerName);
-		TargerTransform = targerObjcet.transform;
+		targerObject = GameObject.Find(targerName);
+		TargerTransform = targerObject.transform;
 	}
 	// Use this for initialization
 	 void Start () {

@@ -12,14 +12,14 @@ public class Shop : MonoBehaviour
 	private GameObject itemButton;
 	public int state;
 
-	private ItemScale s_blackGtound;
+	private ItemScale s_blackGround;
 	private ShopButtonSwitch s_itemButton;
 
 	void Awake()
 	{
 		blackGround = GameObject.Find("BlackGround01");
 		itemButton = GameObject.Find("ItemButton");
-		s_blackGtound = blackGround.GetComponent<ItemScale>();
+		s_blackGround = blackGround.GetComponent<ItemScale>();
 		s_itemButton = itemButton.GetComponent<ShopButtonSwitch>();
 	}
 
@@ -63,7 +63,7 @@ public class Shop : MonoBehaviour
 		// once.
 		if (GameManager.getMoreSwitch)
 		{
-			s_blackGtound.state = 1;
+			s_blackGround.state = 1;
 			s_itemButton.state = 0;
 			state = 1;
 			GameManager.getMoreSwitch = false;

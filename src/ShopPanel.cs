@@ -153,7 +153,7 @@ public class ShopPanel : MonoBehaviour
             
             // Each purchase starts its own one-second timer, which hides all six effects rather
             // than just the one shown.
-            StartCoroutine(Wiatpaiticle());
+            StartCoroutine(WaitParticle());
 
             DiamondAccount.text = PlayerPrefs.GetInt("DiamondAccount").ToString();
             CoinAccount.text = PlayerPrefs.GetInt("CoinAccount").ToString();
@@ -165,7 +165,7 @@ public class ShopPanel : MonoBehaviour
         }
     }
 
-    IEnumerator Wiatpaiticle()
+    IEnumerator WaitParticle()
     {
         yield return new WaitForSeconds(1.0f);
         for (int i = 0; i < 6; i++)
